@@ -12,7 +12,7 @@ namespace RALNEZO.Drawing.Imaging.ImageProcess
 	/// <summary>
 	/// AverageFilter class.
 	/// </summary>
-	internal class AverageFilter : RALNEZO.Drawing.Imaging.Filter.Filter {
+	internal partial class AverageFilter : RALNEZO.Drawing.Imaging.Filter.Filter {
 		public AverageFilter(object owner, ImageProcessing.Progress onProgress) : base(owner, onProgress) {}
 
 		/// <summary>

@@ -13,7 +13,7 @@ namespace RALNEZO.Drawing.Imaging.ImageProcess
 	/// <summary>
 	/// LUTFilter class.
 	/// </summary>
-	internal class LUTFilter : RALNEZO.Drawing.Imaging.Filter.Filter {
+	internal partial class LUTFilter : RALNEZO.Drawing.Imaging.Filter.Filter {
 		/// <summary>
 		/// Owner and the progress callback are handed to the base Filter unchanged.
 		/// </summary>

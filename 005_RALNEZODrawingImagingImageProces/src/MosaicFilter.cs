@@ -12,9 +12,9 @@ namespace RALNEZO.Drawing.Imaging.ImageProcess
 	/// <summary>
 	/// MosaicFilter class.
 	/// </summary>
-	internal class MosaicFilter : RALNEZO.Drawing.Imaging.Filter.Filter {
+	internal partial class MosaicFilter : RALNEZO.Drawing.Imaging.Filter.Filter {
 		/// <summary>
-		/// Only forwards the owner and progress callback; this class adds no processing.
+		/// Forwards the owner and progress callback to the base.
 		/// </summary>
 		public MosaicFilter(object owner, ImageProcessing.Progress onProgress) : base(owner, onProgress) {}
 	}

@@ -7,10 +7,10 @@ namespace RALNEZO.Drawing.Imaging.ImageProcess
 	/*****************************************************//**
 	 * Oilify filter
 	 ********************************************************/
-	internal class OilifyFilter : Filter
+	internal partial class OilifyFilter : Filter
 	{
 		/// <summary>
-		/// Has only a constructor; any processing comes from the Filter base.
+		/// Forwards the owner and progress callback to the base.
 		/// </summary>
 		public OilifyFilter(object owner, ImageProcessing.Progress onProgress) :
 			base(owner, onProgress)

@@ -331,7 +331,7 @@ namespace RALNEZO.Drawing.Imaging.ImageProcess
 			for (int i = 0; i < 4; ++i)
 				BicubicInterpolateLinear8(samples, data[i], ref data2, i * 4, xr);
 			
-			BicubicInterpolateLinear8(samples, data2, ref line, 0, yr);
+			BicubicInterpolateLinear8(samples, data2, ref line, index, yr);
 		}
 
 		/// <summary>
@@ -352,7 +352,7 @@ namespace RALNEZO.Drawing.Imaging.ImageProcess
 			// Samples are taken from the second and third pixels, at offsets 4 and 8, which
 			// bracket the interpolation point.
 			int sampleIndex = 4;
-			int lineIndex = 0;
+			int lineIndex = index;
 			int tempIndex = 0;
 			while (samples-- > 0)
 			{
