@@ -70,6 +70,32 @@ namespace DigiPrint3.Tests
             Assert.Equal(aryBytes, File.ReadAllBytes(sDst));
         }
 
+        [Fact]
+        public void IniValuesAreWrittenAndReadBackWithTheWindowsRules()
+        {
+            string sDir = Path.Combine(Path.GetTempPath(), "IniTest_" + Guid.NewGuid());
+            Directory.CreateDirectory(sDir);
+            string sIni = sDir + "\\Profile.ini";   // built as clsSetting builds it
+            System.Text.StringBuilder sb = new System.Text.StringBuilder(64);
+
+            Assert.Equal(3, oWin32Api.GetPrivateProfileString("DigiPrint3", "Missing", "def", sb, 64, sIni));
+            Assert.Equal("def", sb.ToString());
+
+            Assert.NotEqual(0, oWin32Api.WritePrivateProfileString("DigiPrint3", "CustCode", "ABC123", sIni));
+            Assert.NotEqual(0, oWin32Api.WritePrivateProfileString("DigiPrint3", "PrintMarginLeft", "-7", sIni));
+            Assert.Equal(6, oWin32Api.GetPrivateProfileString("digiprint3", "CUSTCODE", "", sb, 64, sIni));
+            Assert.Equal("ABC123", sb.ToString());
+            Assert.Equal(-7, oWin32Api.GetPrivateProfileInt("DigiPrint3", "PrintMarginLeft", 5, sIni));
+            Assert.Equal(5, oWin32Api.GetPrivateProfileInt("DigiPrint3", "NoSuchKey", 5, sIni));
+
+            Assert.Equal(3, oWin32Api.GetPrivateProfileString("DigiPrint3", "CustCode", "", sb, 4, sIni));
+            Assert.Equal("ABC", sb.ToString());
+
+            oWin32Api.WritePrivateProfileString("DigiPrint3", "CustCode", null, sIni);
+            Assert.Equal(0, oWin32Api.GetPrivateProfileString("DigiPrint3", "CustCode", "", sb, 64, sIni));
+            Assert.Equal(-7, oWin32Api.GetPrivateProfileInt("DigiPrint3", "PrintMarginLeft", 5, sIni));
+        }
+
         [Theory]
         [InlineData("12.5")]
         [InlineData("-3")]
