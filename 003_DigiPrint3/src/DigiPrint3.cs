@@ -12,7 +12,6 @@ using System.Windows.Forms.VisualStyles;
 using RALNEZO.Drawing.Imaging.ImageProcess;
 using System.Reflection;
 using Mellatec.Routines;
-using Mellatec.Parser;
 using System.Drawing.Drawing2D;
 
 namespace DigiPrint3
@@ -317,6 +316,12 @@ namespace DigiPrint3
     public class clsGoText : clsGoBase
     {
         private const string MODULE_NAME = "clsGoText";
+
+        public const int TEXT_CONTENT_TYPE_STATIC = 0;
+        public const int TEXT_CONTENT_TYPE_COUNTER = 1;
+        public const int TEXT_CONTENT_TYPE_DATABOUND = 2;
+        public const int TEXT_CONTENT_TYPE_EOP_FIELD = 3;
+        public const int TEXT_CONTENT_TYPE_SPECIAL = 4;
 
         //==========================
         //  instance members

@@ -152,9 +152,9 @@ namespace DigiPrint3
 
       DataTable pExDt = null;
 
-      // Offline prints with no recipient table. A disconnected or missing source also leaves it
+      // None prints with no recipient table. A disconnected or missing source also leaves it
       // null. Any mode not listed here throws.
-      if (clsSysMgr.DatabaseMode != DatabaseMode.Offline)
+      if (clsSysMgr.DatabaseMode != DatabaseMode.None)
       {
         if (clsSysMgr.DatabaseMode == DatabaseMode.OnlineEOP)
         {

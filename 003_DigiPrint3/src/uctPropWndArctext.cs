@@ -910,7 +910,7 @@ namespace DigiPrint3
 		{
 			oLog.Log("uctPropWndArctext::" + System.Reflection.MethodBase.GetCurrentMethod().Name + "()");
             clsDpPage		cPage	= clsSysMgr._cCurDocument.CurrentWorkingPage;
-            clsDpPaperSize	cPaper	= cPage.Paper;
+            clsDpPaper		cPaper	= cPage.Paper;
 			clsDpWorkspace	cWS		= cPage.CurrentWorkspace;
 			Control			cCtrlFailed = null;
 

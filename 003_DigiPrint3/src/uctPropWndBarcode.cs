@@ -21,6 +21,9 @@ namespace DigiPrint3
 	public class uctPropWndBarcode: uctPropWndBase
 	{
 		private const string MODULE_NAME = "uctPropWndBarcode";
+		private const string MODULE_SEP = "::";
+		private const string LEFT_BRACE = "(";
+		private const string RIGHT_BRACE = ")";
 
 		private IContainer components;
 		private TabControl tabControl1;

@@ -156,7 +156,7 @@ namespace DigiPrint3
         {
             oLog.Log(MODULE_NAME + "::" + MethodInfo.GetCurrentMethod().Name + "()");
 
-            clsDpDocument cDoc = clsSysMgr._cCurDocument;
+            clsDpDoc cDoc = clsSysMgr._cCurDocument;
             clsDpPage cPage = cDoc.CurrentWorkingPage;
             clsDpPaper cPaper = cPage.Paper;
             clsDpWorkspace cWksp = cPage.CurrentWorkspace;

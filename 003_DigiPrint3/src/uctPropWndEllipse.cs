@@ -656,9 +656,7 @@ namespace DigiPrint3
             oLog.Log(MODULE_NAME + "::" + MethodInfo.GetCurrentMethod().Name + "()");
             // Only the position and size boxes are passed to the base check. The first one that
             // fails is returned through cCtrlFailed.
-            Control[] aCtrls = { tbGenLeft, tbGenTop, tbGenWidth, tbGenHeight };
-
-            if (!base.VerifyEntries(out cCtrlFailed, aCtrls))
+            if (!base.VerifyEntries(out cCtrlFailed, tbGenLeft, tbGenTop, tbGenWidth, tbGenHeight))
             {
                 return false;
             }

@@ -410,7 +410,7 @@ namespace DigiPrint3
     private void btnApply_Click(object sender, System.EventArgs e)
     {
       oLog.Log(MODULE_NAME + "::" + System.Reflection.MethodBase.GetCurrentMethod().Name + "()");
-      clsDpDocument cCurDoc = clsSysMgr._cCurDocument;
+      clsDpDoc cCurDoc = clsSysMgr._cCurDocument;
       clsDpPage cPg = cCurDoc.CurrentWorkingPage;
       clsDpPaper cPaper = cPg.Paper;
       clsDpWorkspace cWS = cPg.CurrentWorkspace;

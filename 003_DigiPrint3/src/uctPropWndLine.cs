@@ -649,7 +649,7 @@ namespace DigiPrint3
          oLog.Log(MODULE_NAME + "::" + System.Reflection.MethodBase.GetCurrentMethod().Name + "()");
          // Get current page dimension
          clsDpPage cPg = clsSysMgr._cCurDocument.CurrentWorkingPage;
-         clsPaper cPaper = cPg.Paper;
+         clsDpPaper cPaper = cPg.Paper;
          clsDpWorkspace cDpScreen = cPg.CurrentWorkspace;
 
          //Verify entries
