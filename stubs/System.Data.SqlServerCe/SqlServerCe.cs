@@ -34,7 +34,7 @@ namespace System.Data.SqlServerCe
             _inner = inner;
         }
 
-        public SqliteParameter AddWithValue(string sName, object value)
+        public DbParameter AddWithValue(string sName, object value)
         {
             return _inner.AddWithValue(sName, value);
         }
