@@ -772,10 +772,12 @@ namespace DigiPrint3
 				int nIndex;
 				foreach (clsGoBase cGob in CapturingGrObjs)
 				{
-					// Each index is taken before RemoveGrObjs runs, so every memento records the
-					// position the item held in the list as it was before the delete.
+					// Each item is removed right after its memento is recorded, so every memento
+					// holds the position in the list as the deletes before it left it, and undoing
+					// them in reverse order puts each item back where it was.
 					nIndex = _aryWorkingGrObjs.IndexOf(cGob);
 					_cHistory.Do(new clsGoDelMemento(nIndex, cGob));
+					_aryWorkingGrObjs.RemoveAt(nIndex);
 				}
 			}
 			_cHistory.EndCompoundDo();

@@ -155,7 +155,7 @@ namespace DigiPrint3
 
         /// <summary>
         /// Builds the view of template page nPage and of the document page of the same name; the
-        /// page's workspace gets this window and its template page.
+        /// page's workspace gets this window.
         /// </summary>
         private uctPage InitPage(int nPage)
         {
@@ -163,7 +163,6 @@ namespace DigiPrint3
             clsDpPage cWorkPage = _cDpDoc.GetPageByName(cPrintPage.PageName);
 
             cWorkPage.CurrentWorkspace.CurrentDocumentWindow = this;
-            cWorkPage.CurrentWorkspace.AssoicatePrintDpPage = cPrintPage;
 
             uctPage uctPg = new uctPage(this);
             uctPg.WorkingDpPage = cWorkPage;

@@ -1,0 +1,258 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlServerCe;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace DigiPrint3.Tests
+{
+    public class ProgramTests
+    {
+        private static readonly string[] _aryGrObjItems =
+            { "tiDoText", "tiDoArctext", "tiDoLine", "tiDoBox", "tiDoEllipse", "tiDoSubreport" };
+
+        [Fact]
+        public void StartupReadsThePaperListAndTheLayouts()
+        {
+            ProgramEnv.Run(() =>
+            {
+                Assert.Equal(new SizeF(210, 297), new SizeF(clsSysMgr.GetPaper("A4").Width, clsSysMgr.GetPaper("A4").Height));
+                Assert.Equal(215.9f, clsSysMgr.GetPaper("Letter").Width, 2);
+
+                clsDpWorkspace cInch = clsSysMgr.FindTemplate("Name card 2x5 Letter").GetPage(0).GetWorkspace(0);
+                Assert.Equal(88.9f, cInch.Width, 2);
+                Assert.Equal(BoundaryType.Ellipse, clsSysMgr.FindTemplate("Round 3x4").GetPage(0).GetWorkspace(0).BoundType);
+                clsDpTemplate cTwoSided = clsSysMgr.FindTemplate("Name card 2x5 two-sided");
+                Assert.Equal(2, cTwoSided.GetNumOfPages());
+                Assert.Equal(10, cTwoSided.GetPage(1).WorkspacesArray.Count);
+                Assert.NotNull(clsSysMgr.GetGroup("My Templates"));
+                Assert.False(clsSysMgr.IsProVersion);
+            });
+        }
+
+        [Fact]
+        public void MainWindowShowsTheDocumentAndEachSidePanelItemDropsItsObject()
+        {
+            ProgramEnv.Run(() =>
+            {
+                frmBase frm = ProgramEnv.OpenDocument("Address 2x7");
+                Assert.Same(clsSysMgr._cCurDocument.CurrentWorkingPage, frm._uctDoc.CurrentPage.WorkingDpPage);
+                Assert.Equal("Address 2x7", ProgramEnv.Find<Label>(frm._uctMainFunc, "lblInfoTemp").Text);
+                Assert.Equal("File", frm.MainMenuStrip.Items[0].Text);
+
+                Type[] aryTypes = { typeof(clsGoText), typeof(clsGoArctext), typeof(clsGoLine), typeof(clsGoBox), typeof(clsGoEllipse), typeof(clsGoSubreport) };
+                for (int i = 0; i < _aryGrObjItems.Length; i++)
+                {
+                    clsGoBase cGo = ProgramEnv.Drop(_aryGrObjItems[i]);
+                    Assert.IsType(aryTypes[i], cGo);
+                    Assert.Same(cGo, frm._uctProperty.GetCurrentPropertyWindow().BelongGraphicObject);
+                }
+                Assert.Equal(_aryGrObjItems.Length, ProgramEnv.Workspace.WorkingGrObjs.Count);
+                Assert.IsType<uctPropWndSubreport>(frm._uctProperty.CurPropertyWindow);
+                Assert.True(ProgramEnv.Workspace.IsModified);
+            });
+        }
+
+        [Fact]
+        public void TwoSidedTemplateSwitchesToItsRearPage()
+        {
+            ProgramEnv.Run(() =>
+            {
+                frmBase frm = ProgramEnv.OpenDocument("Name card 2x5 two-sided");
+                ToolStrip ts = ProgramEnv.Find<ToolStrip>(frm._uctDoc, "tsDoc");
+                ts.Items.Cast<ToolStripItem>().First(ti => ti.Text == "Rear").PerformClick();
+                Assert.Equal(1, clsSysMgr._cCurDocument.CurrentPageIndex);
+                Assert.Equal("Rear", frm._uctDoc.CurrentPage.WorkingDpPage.PageName);
+                Assert.Same(frm._uctDoc, frm._uctDoc.CurrentPage.WorkingDpPage.CurrentWorkspace.CurrentDocumentWindow);
+                ProgramEnv.Drop("tiDoBox");
+                Assert.Single(clsSysMgr._cCurDocument.GetPageByName("Rear").CurrentWorkspace.WorkingGrObjs);
+                Assert.Empty(clsSysMgr._cCurDocument.GetPageByName("Front").CurrentWorkspace.WorkingGrObjs);
+            });
+        }
+
+        [Fact]
+        public void UndoAndRedoRestoreMovesAddsAndCompoundDeletes()
+        {
+            ProgramEnv.Run(() =>
+            {
+                ProgramEnv.OpenDocument("Address 2x7");
+                clsDpWorkspace cWksp = ProgramEnv.Workspace;
+                clsGoBase cBox = ProgramEnv.Drop("tiDoBox");
+                float ftX = cBox.X;
+
+                cWksp.SaveCapturingGosToMovedHistory();
+                cWksp.CapturingGrObjs[0].X = ftX + 10;
+                cWksp.PerformUndo();
+                Assert.Equal(ftX, cWksp.WorkingGrObjs[0].X);
+                cWksp.PerformRedo();
+                Assert.Equal(ftX + 10, cWksp.WorkingGrObjs[0].X);
+
+                cWksp.PerformUndo();
+                cWksp.PerformUndo();
+                Assert.Empty(cWksp.WorkingGrObjs);
+                cWksp.PerformRedo();
+                Assert.Single(cWksp.WorkingGrObjs);
+
+                ProgramEnv.Drop("tiDoLine");
+                cWksp.CapturingGrObjs.Clear();
+                cWksp.CapturingGrObjs.AddRange(cWksp.WorkingGrObjs);
+                cWksp.DeleteCurrentOb();
+                Assert.Empty(cWksp.WorkingGrObjs);
+                cWksp.PerformUndo();
+                Assert.Equal(2, cWksp.WorkingGrObjs.Count);
+                Assert.Equal(ftX, cWksp.WorkingGrObjs[0].X);
+            });
+        }
+
+        [Fact]
+        public void SavedDocumentLoadsBackEqualWithItsEmbeddedImage()
+        {
+            ProgramEnv.Run(() =>
+            {
+                ProgramEnv.OpenDocument("Address 2x7");
+                clsGoText cText = (clsGoText)ProgramEnv.Drop("tiDoText");
+                cText.TextContent = "Hello";
+                cText.IsFontBold = true;
+                clsGoBox cBox = (clsGoBox)ProgramEnv.Drop("tiDoBox");
+                cBox.FillColor = Color.Red;
+                cBox.X = 33.5f;
+                string sImg = Path.Combine(ProgramEnv.TempDir, "photo.png");
+                new Bitmap(8, 8).Save(sImg, System.Drawing.Imaging.ImageFormat.Png);
+                byte[] aryImg = File.ReadAllBytes(sImg);
+                ProgramEnv.Workspace.AddGraphObject(new clsGoImage(5, 5, 10, 10, sImg, true, false));
+                clsSysMgr._cCurDocument.CurrentBkgnColor = Color.Yellow;
+
+                string sDoc = Path.Combine(ProgramEnv.TempDir, "doc.dp3");
+                clsSysMgr._cCurDocument.Save(sDoc, false);
+                File.Delete(sImg);
+
+                clsDpDoc cLoaded = new clsDpDoc();
+                Assert.True(cLoaded.Load(sDoc));
+                Assert.Equal("Address 2x7", cLoaded.CurrentTemplate.TemplateName);
+                Assert.Equal(Color.Yellow.ToArgb(), cLoaded.CurrentBkgnColor.ToArgb());
+                clsGoArrayList cGos = cLoaded.CurrentWorkingPage.CurrentWorkspace.WorkingGrObjs;
+                Assert.Equal(3, cGos.Count);
+                clsGoText cText2 = (clsGoText)cGos[0];
+                Assert.Equal("Hello", cText2.TextContent);
+                Assert.True(cText2.IsFontBold);
+                Assert.Equal(cText.X, cText2.X);
+                clsGoBox cBox2 = (clsGoBox)cGos[1];
+                Assert.Equal(33.5f, cBox2.X);
+                Assert.Equal(Color.Red.ToArgb(), cBox2.FillColor.ToArgb());
+                string sExtracted = ((clsGoImage)cGos[2]).ImagePathName;
+                Assert.NotEqual(sImg, sExtracted);
+                Assert.Equal(aryImg, File.ReadAllBytes(sExtracted));
+            });
+        }
+
+        [Fact]
+        public void PrintingDrawsTheObjectsInEveryLabelOnce()
+        {
+            ProgramEnv.Run(() =>
+            {
+                ProgramEnv.OpenDocument("Address 2x7");
+                clsGoBox cBox = (clsGoBox)ProgramEnv.Drop("tiDoBox");
+                cBox.X = 10; cBox.Y = 10; cBox.Width = 20; cBox.Height = 10;
+                cBox.FillColor = Color.Red;
+
+                bool bMore;
+                Bitmap bmp = ProgramEnv.PrintPage(out bMore);
+                Assert.False(bMore);
+                // Label 0 at (4.65, 15.15) and label 13 at (106.25, 243.75), less the 2 mm correction.
+                Assert.Equal(Color.Red.ToArgb(), ProgramEnv.At(bmp, 4.65f - 2 + 20, 15.15f - 2 + 15).ToArgb());
+                Assert.Equal(Color.Red.ToArgb(), ProgramEnv.At(bmp, 106.25f - 2 + 20, 243.75f - 2 + 15).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), ProgramEnv.At(bmp, 4.65f - 2 + 5, 15.15f - 2 + 5).ToArgb());
+            });
+        }
+
+        [Fact]
+        public void PastedExcelRowsFillTheLabelsUntilTheyRunOut()
+        {
+            ProgramEnv.Run(() =>
+            {
+                ProgramEnv.OpenDocument("Address 2x7");
+                clsGoText cText = (clsGoText)ProgramEnv.Drop("tiDoText");
+                cText.ContentType = clsGoText.TEXT_CONTENT_TYPE_DATABOUND;
+                cText.BoundField = "Name";
+                clsSysMgr.ExcelDataTable = dlgExcelCAP.ParseCells("Name\tCity\r\nAnn\tHK\r\nBen\tKowloon\r\n");
+                clsSysMgr.DatabaseMode = DatabaseMode.ExcelCAP;
+
+                bool bMore;
+                ProgramEnv.PrintPage(out bMore);
+                Assert.False(bMore);
+                Assert.Equal("Ben", cText.ComputeTextContent(true));
+                Assert.Equal(0, clsSysMgr._cCurDocument.CurrentDataRowNum);
+            });
+        }
+
+        [Fact]
+        public void CsvCustomersImportedIntoANewAddressDatabaseArePrinted()
+        {
+            ProgramEnv.Run(() =>
+            {
+                ProgramEnv.OpenDocument("Address 2x7");
+                string sDb = Path.Combine(ProgramEnv.TempDir, "addr.sdf");
+                File.Copy(clsSysMgr.ProgramBaseDir + "/NewDb.sdf", sDb, true);
+                clsCsvCustomer cCust = new clsCsvCustomer();
+                Assert.True(cCust.IsValidFirstLine(File.ReadAllText(clsSysMgr.ProgramBaseDir + "/EmptyCust.csv").TrimEnd()));
+                cCust.FromLine("\"Alpha, Ltd\",Ann,,1 Road,,,123,a@b.c,456,,");
+                using (SqlCeConnection cConn = new SqlCeConnection("Data Source='" + sDb + "';"))
+                {
+                    cConn.Open();
+                    cCust.WriteToDb(cConn);
+                }
+                Assert.Throws<ApplicationException>(() => cCust.FromLine("too,few"));
+
+                clsSysMgr.LocalAddressRec = clsSysMgr.LoadLocalDatabaseFile(sDb);
+                clsSysMgr.DatabaseMode = DatabaseMode.LocalAddrRec;
+                Assert.Equal("123", clsSysMgr.LocalAddressRec.Rows[0]["Mobile"]);
+                clsGoText cText = (clsGoText)ProgramEnv.Drop("tiDoText");
+                cText.ContentType = clsGoText.TEXT_CONTENT_TYPE_DATABOUND;
+                cText.BoundField = "Company Name";
+
+                bool bMore;
+                ProgramEnv.PrintPage(out bMore);
+                Assert.False(bMore);
+                Assert.Equal("Alpha, Ltd", cText.ComputeTextContent(true));
+            });
+        }
+
+        [Fact]
+        public void RegistrationRefusesKeys()
+        {
+            ProgramEnv.Run(() =>
+            {
+                Assert.False(clsSysMgr.VerifyDp3Serial("1234567-1234567"));
+                Assert.False(clsSysMgr.VerifyDp3Serial("abcdefg-hijklmn"));
+                Assert.False(clsSysMgr.VerifyDp3Serial("123456-1234567"));
+                Assert.False(clsSysMgr.VerifyDp3Serial(""));
+            });
+        }
+
+        [Fact]
+        public void NumberingTilesGiveTheCheckedLabels()
+        {
+            ProgramEnv.Run(() =>
+            {
+                uctPrtNumbering uctNum = new uctPrtNumbering();
+                uctNum.Page = clsSysMgr.FindTemplate("Address 2x7").GetPage(0);
+                int nLastCount = -1;
+                uctNum.OnCheckChanged += n => nLastCount = n;
+                uctNum.SetZoomFactor(100);
+
+                uctNum.SetCheckList(new List<int> { 1, 3 });
+                Assert.Equal(new List<int> { 1, 3 }, uctNum.GetCheckList());
+                Assert.Equal(2, nLastCount);
+                uctNum.SetZoomFactor(150);
+                Assert.Equal(new List<int> { 1, 3 }, uctNum.GetCheckList());
+                uctNum.SetCheckAll(true);
+                Assert.Equal(14, uctNum.GetCheckList().Count);
+                Assert.Equal(14, nLastCount);
+            });
+        }
+    }
+}
