@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using RALNEZO.Drawing.Imaging.ImageProcess;
 using Xunit;
 
@@ -150,6 +151,9 @@ namespace DigiPrint3.Tests
             Same(Color.FromArgb(90, 90, 90), At(desat, 1, 0), 2);
             Image hue = _ip.ChangeHue(bmp, 120, null);
             Assert.True(At(hue, 0, 0).G > At(hue, 0, 0).R);
+            byte[] aryId = Enumerable.Range(0, 256).Select(i => (byte)i).ToArray(), aryAll = Enumerable.Repeat((byte)1, 256).ToArray();
+            Image gray = _ip.RemapHue(bmp, aryAll, aryId, new byte[256], aryId, null);
+            Same(Color.FromArgb(200, 200, 200), At(gray, 0, 0), 2);
         }
 
         [Fact]
