@@ -234,6 +234,15 @@ namespace DigiPrint3
             _uctCurPage.RefreshAll();
         }
 
+        /// <summary>
+        /// Also repaints the current page's canvas, which sits below this control's direct children.
+        /// </summary>
+        public override void Refresh()
+        {
+            base.Refresh();
+            if (_uctCurPage != null) _uctCurPage.RefreshAll();
+        }
+
         public void RefreshCurrentObjectDraw()
         {
             oLog.Log(MODULE_NAME + "::" + MethodInfo.GetCurrentMethod().Name + "()");
