@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
@@ -87,7 +88,7 @@ namespace DigiPrint3.Tests
             clsSysMgr.IsProVersion = clsSysMgr.VerifyDp3Serial(clsSysMgr._cSettings.ReadCmnIniString("RegKey", ""));
             clsSysMgr._cRtVals = new clsRtVals();
             clsSysMgr.AddTemplateGroupNameIfNotExist(clsSysMgr._cResMgr.GetProgramString("S0046"));
-            clsSysMgr.ReadPaperListXml(TestDir + "\\" + clsSysMgr.C_PAPER_XML);
+            clsSysMgr.ReadAllPaperListXml();
             clsSysMgr._htSystemTemplateList = new Hashtable();
             clsSysMgr.ReadLayoutXml(clsSysMgr._htSystemTemplateList, TestDir + "\\" + clsSysMgr.C_SYSTEMLAYOUT_XML);
             clsSysMgr._htCustomTemplateList = new Hashtable();
@@ -111,6 +112,22 @@ namespace DigiPrint3.Tests
             clsSysMgr._frmBase.Show();
             Application.DoEvents();
             return clsSysMgr._frmBase;
+        }
+
+        /// <summary>
+        /// Once a shown form of type T is open, runs a on it, as the user would answer it.
+        /// </summary>
+        public static void WhenShown<T>(Action<T> a) where T : Form
+        {
+            System.Windows.Forms.Timer tmr = new System.Windows.Forms.Timer { Interval = 50 };
+            tmr.Tick += (s, e) =>
+            {
+                T frm = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (frm == null) return;
+                tmr.Dispose();
+                a(frm);
+            };
+            tmr.Start();
         }
 
         public static clsDpWorkspace Workspace

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlServerCe;
@@ -25,12 +26,64 @@ namespace DigiPrint3.Tests
 
                 clsDpWorkspace cInch = clsSysMgr.FindTemplate("Name card 2x5 Letter").GetPage(0).GetWorkspace(0);
                 Assert.Equal(88.9f, cInch.Width, 2);
-                Assert.Equal(BoundaryType.Ellipse, clsSysMgr.FindTemplate("Round 3x4").GetPage(0).GetWorkspace(0).BoundType);
+                clsDpWorkspace cRound = clsSysMgr.FindTemplate("Round 3x4").GetPage(0).GetWorkspace(0);
+                Assert.Equal(BoundaryType.Ellipse, cRound.BoundType);
+                Assert.IsType<clsGoOverlay>(cRound.CreateCloneForEditing("Round").WorkingGrObjs.Single());
                 clsDpTemplate cTwoSided = clsSysMgr.FindTemplate("Name card 2x5 two-sided");
                 Assert.Equal(2, cTwoSided.GetNumOfPages());
                 Assert.Equal(10, cTwoSided.GetPage(1).WorkspacesArray.Count);
                 Assert.NotNull(clsSysMgr.GetGroup("My Templates"));
                 Assert.False(clsSysMgr.IsProVersion);
+            });
+        }
+
+        [Fact]
+        public void SavedPaperPresetIsReadAgain()
+        {
+            ProgramEnv.Run(() =>
+            {
+                clsSysMgr._htPaperList["My card sheet"] = new clsDpPaper("My card sheet", 100, 150, 1, 1, 1, 1);
+                clsSysMgr.WritePaperListXml(clsSysMgr.CommonDataDir + "\\PaperList.xml");
+                try
+                {
+                    clsSysMgr.ReadAllPaperListXml();
+                    Assert.Equal(150, clsSysMgr.GetPaper("My card sheet").Height);
+                    Assert.Equal(297, clsSysMgr.GetPaper("A4").Height);
+                }
+                finally
+                {
+                    File.Delete(Path.Combine(clsSysMgr.CommonDataDir, "PaperList.xml"));
+                    clsSysMgr.ReadAllPaperListXml();
+                }
+            });
+        }
+
+        [Fact]
+        public void EditingACustomTemplateKeepsTheOtherCustomTemplates()
+        {
+            ProgramEnv.Run(() =>
+            {
+                string sCustomXml = Path.Combine(clsSysMgr.CommonDataDir, clsSysMgr.C_CUSTOMLAYOUT_XML);
+                string sTemplate = "<Template Name=\"{0}\" Group=\"My Templates\" IsCustom=\"Y\"><Page Name=\"Front\" Paper=\"A4\" Margins=\"2,2,2,2\">" +
+                    "<Workspace X=\"10\" Y=\"10\" Width=\"80\" Height=\"40\" /></Page></Template>";
+                File.WriteAllText(sCustomXml, "<?xml version=\"1.0\"?><TemplateSet>" + string.Format(sTemplate, "Mine A") + string.Format(sTemplate, "Mine B") + "</TemplateSet>");
+                clsSysMgr.ReadLayoutXml(clsSysMgr._htCustomTemplateList, sCustomXml);
+                try
+                {
+                    frmBase frm = ProgramEnv.OpenDocument("Mine A");
+                    ProgramEnv.WhenShown<dlgLabelSizes>(dlg => ProgramEnv.Find<Button>(dlg, "btnOK").PerformClick());
+                    ((ToolStripMenuItem)frm.MainMenuStrip.Items[0]).DropDownItems["editCurrentTemplateToolStripMenuItem"].PerformClick();
+
+                    Hashtable htWritten = new Hashtable();
+                    clsSysMgr.ReadLayoutXml(htWritten, sCustomXml);
+                    Assert.Equal(new[] { "Mine A", "Mine B" }, htWritten.Keys.Cast<string>().OrderBy(s => s));
+                    Assert.Equal(4, clsSysMgr._htSystemTemplateList.Count);
+                }
+                finally
+                {
+                    clsSysMgr._htCustomTemplateList.Clear();
+                    File.Delete(sCustomXml);
+                }
             });
         }
 

@@ -201,7 +201,7 @@ namespace DigiPrint3
 			AddTemplateGroupNameIfNotExist(_cResMgr.GetProgramString("S0046"));
 
 			//Read paper list XML
-			ReadPaperListXml(_sPgmBaseDir + "\\" + C_PAPER_XML);
+			ReadAllPaperListXml();
 
 			//Handle old custom layout file
 			if (!File.Exists(CommonDataDir + "\\" + C_CUSTOMLAYOUT_XML))
@@ -327,6 +327,21 @@ namespace DigiPrint3
 					break;
 				}
 			}
+		}
+
+		/// <summary>
+		/// Reads the program's paper list, then the one in the common data folder, where the
+		/// papers saved by the user are written; these replace program papers of the same name.
+		/// </summary>
+		public static void ReadAllPaperListXml()
+		{
+			ReadPaperListXml(_sPgmBaseDir + "\\" + C_PAPER_XML);
+			if (!File.Exists(CommonDataDir + "\\" + C_PAPER_XML)) return;
+
+			Hashtable htPgmPapers = _htPaperList;
+			ReadPaperListXml(CommonDataDir + "\\" + C_PAPER_XML);
+			foreach (DictionaryEntry de in htPgmPapers)
+				if (!_htPaperList.ContainsKey(de.Key)) _htPaperList.Add(de.Key, de.Value);
 		}
 
 		public static void ReadPaperListXml(string sXmlPname)
@@ -1023,7 +1038,7 @@ namespace DigiPrint3
 		#endregion
 
 		//Do Printing
-		public static void DoPrint(Control cParent, int nPrtCount, List<int> lstObToPrint, clsDpTemplate cTemplate, clsDpPage cCurPage, clsDpPaper cCurPaper, clsDpWorkspace cCurWorkspace, bool bForcePrtBoundary)
+		public static void DoPrint(Control cParent, int nPrtCount, ref List<int> lstObToPrint, clsDpTemplate cTemplate, clsDpPage cCurPage, clsDpPaper cCurPaper, clsDpWorkspace cCurWorkspace, bool bForcePrtBoundary)
 		{
 			oLog.Log("clsSysMgr::DoPrint()");
 

@@ -239,6 +239,9 @@ namespace DigiPrint3
                 }
             }
 
+            // A cancelled close keeps the program running, also after File > New cleared the flag.
+            if (e.Cancel) _bIsQuitProgram = true;
+
             // Runs even when the close was cancelled above.
             clsSysMgr._cRtVals.SaveWindowState(this);
         }
@@ -459,7 +462,7 @@ namespace DigiPrint3
 
             clsSysMgr.DoPrint(this, 
                               clsSysMgr._cCurDocument.CurrentTemplate.GetCurrentPage.WorkspacesArray.Count, 
-                              _lstObToPrint,
+                              ref _lstObToPrint,
                               clsSysMgr._cCurDocument.CurrentTemplate,
                               clsSysMgr._cCurDocument.CurrentWorkingPage,
                               cPage.Paper, cPage.CurrentWorkspace, false);
@@ -636,9 +639,9 @@ namespace DigiPrint3
 
                 // Stored by name, so a template with the same name is replaced. The whole list is
                 // then rewritten to CustomLayout.xml.
-                clsSysMgr._htSystemTemplateList[dlg.TemplateName] = cDpTmp;
+                clsSysMgr._htCustomTemplateList[dlg.TemplateName] = cDpTmp;
 
-                clsSysMgr.WriteLayoutXml(clsSysMgr._htSystemTemplateList,
+                clsSysMgr.WriteLayoutXml(clsSysMgr._htCustomTemplateList,
                     clsSysMgr.CommonDataDir + @"\CustomLayout.xml");                
                 DoTemplateChanged(cDpTmp);
 
