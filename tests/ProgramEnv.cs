@@ -122,7 +122,7 @@ namespace DigiPrint3.Tests
             System.Windows.Forms.Timer tmr = new System.Windows.Forms.Timer { Interval = 50 };
             tmr.Tick += (s, e) =>
             {
-                T frm = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                T frm = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.Modal);
                 if (frm == null) return;
                 tmr.Dispose();
                 a(frm);

@@ -6,6 +6,7 @@ using System.Data.SqlServerCe;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -158,6 +159,37 @@ namespace DigiPrint3.Tests
                 cWksp.PerformUndo();
                 Assert.Equal(2, cWksp.WorkingGrObjs.Count);
                 Assert.Equal(ftX, cWksp.WorkingGrObjs[0].X);
+            });
+        }
+
+        [Fact]
+        public void ZOrderChangesAndContextMenuRemovalsUndoExactly()
+        {
+            ProgramEnv.Run(() =>
+            {
+                frmBase frm = ProgramEnv.OpenDocument("Address 2x7");
+                clsDpWorkspace cWksp = ProgramEnv.Workspace;
+                clsGoBase[] aryGos = { ProgramEnv.Drop("tiDoBox"), ProgramEnv.Drop("tiDoEllipse"), ProgramEnv.Drop("tiDoLine") };
+                clsGoBase[] aryFront = { aryGos[1], aryGos[2], aryGos[0] };
+                cWksp.CapturingGrObjs.Clear();
+                cWksp.CapturingGrObjs.Add(aryGos[0]);
+                ProgramEnv.Find<ToolStrip>(frm._uctDoc, "tsDoc").Items.Cast<ToolStripItem>().First(ti => ti.Text == "Bring to front").PerformClick();
+                Assert.Equal(aryFront, cWksp.WorkingGrObjs);
+                cWksp.PerformUndo();
+                Assert.Equal(aryGos, cWksp.WorkingGrObjs);
+                cWksp.PerformRedo();
+                Assert.Equal(aryFront, cWksp.WorkingGrObjs);
+                cWksp.PerformUndo();
+
+                cWksp.CapturingGrObjs.Add(aryGos[1]);
+                ProgramEnv.WhenShown<Form>(f => f.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "Yes").PerformClick());
+                uctObjectDraw uctDraw = frm._uctDoc.CurrentPage.CurrentObjectDraw;
+                uctDraw.GetType().GetMethod("mnuObjRtClickRemove_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(uctDraw, new object[] { null, EventArgs.Empty });
+                Assert.Equal(new[] { aryGos[0], aryGos[2] }, cWksp.WorkingGrObjs);
+                cWksp.PerformUndo();
+                Assert.Equal(aryGos, cWksp.WorkingGrObjs);
+                cWksp.PerformUndo();
+                Assert.Equal(new[] { aryGos[0], aryGos[1] }, cWksp.WorkingGrObjs);
             });
         }
 

@@ -801,7 +801,7 @@ namespace DigiPrint3
 			oLog.Log(MODULE_NAME + "::" + System.Reflection.MethodBase.GetCurrentMethod().Name + "()");
 
 			//先保留今天調用此函數之前的狀態
-			SaveCapturingGosToMovedHistory();
+			_cHistory.Do(new clsGoOrderMemento(_aryWorkingGrObjs));
 
 			//設置一些資訊－表示我們有呼叫過此函數－
 			_bIsModified = true;
@@ -821,7 +821,7 @@ namespace DigiPrint3
 			oLog.Log(MODULE_NAME + "::" + System.Reflection.MethodBase.GetCurrentMethod().Name + "()");
 
 			//先保留今天調用此函數之前的狀態
-			SaveCapturingGosToMovedHistory();
+			_cHistory.Do(new clsGoOrderMemento(_aryWorkingGrObjs));
 
 			//設置一些資訊－表示我們有呼叫過此函數－
 			_bIsModified = true;

@@ -128,4 +128,31 @@ namespace DigiPrint3
             return redo;
         }
     }
+
+    class clsGoOrderMemento : clsUdGoMementos
+    {
+        private const String MODULE_NAME = "clsGoOrderMemento";
+
+        private clsGoBase[] _aryOrder;
+
+        /// <summary>
+        /// Keeps the order of the objects, so a change of their depth can be put back.
+        /// </summary>
+        public clsGoOrderMemento(clsGoArrayList cGos)
+        {
+            Mellatec.Routines.oLog.Log("clsGoOrderMemento::" + (new System.Diagnostics.StackFrame().GetMethod().Name) + "()");
+            _aryOrder = cGos.ToArray();
+        }
+
+        public override IMemento<clsGoArrayList> Restore(clsGoArrayList target)
+        {
+            Mellatec.Routines.oLog.Log("clsGoOrderMemento::" + (new System.Diagnostics.StackFrame().GetMethod().Name) + "()");
+            IMemento<clsGoArrayList> redo = new clsGoOrderMemento(target);
+
+            target.Clear();
+            target.AddRange(_aryOrder);
+
+            return redo;
+        }
+    }
 }

@@ -999,11 +999,9 @@ namespace DigiPrint3
       clsDpWorkspace CurWorkspc = CurPage.CurrentWorkspace;
 
 
-      // Every selected object is removed, then the selection is cleared and reported as empty.
-      foreach (clsGoBase cGO in CurWorkspc.CapturingGrObjs)
-      {
-        CurWorkspc.RemoveGraphObject(cGO);
-      }
+      // Every selected object is removed as one undo step, then the selection is cleared and
+      // reported as empty.
+      CurWorkspc.DeleteCurrentOb();
       CurWorkspc.CapturingGrObjs.Clear();
 
       SetAllGraphicsObjectToUnSelect();
