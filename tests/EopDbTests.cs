@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Windows.Forms;
 using Xunit;
 
 namespace DigiPrint3.Tests
@@ -54,6 +55,29 @@ namespace DigiPrint3.Tests
                 Assert.False(cDb.AssignTableKey("NO-SUCH-KEY"));
                 Assert.False(cDb.IsConnected);
                 Assert.Null(cDb.TableKey);
+            });
+        }
+
+        [Fact]
+        public void ConnectDialogWorksAfterADocumentWithAnUnknownTableKey()
+        {
+            ProgramEnv.Run(() =>
+            {
+                ProgramEnv.OpenDocument("Address 2x7");
+                string sDoc = Path.Combine(ProgramEnv.TempDir, "unknown-key.dp3");
+                clsSysMgr._cCurDocument.Save(sDoc, false);
+                File.WriteAllText(sDoc, File.ReadAllText(sDoc).Replace("DataBaseMode=\"None\"", "DataBaseMode=\"OnlineEOP\" EopTableKey=\"NOPE\""), System.Text.Encoding.Unicode);
+                Assert.True(new clsDpDoc().Load(sDoc));
+                Assert.Null(clsSysMgr.EopDatabase);
+                Assert.Equal(DatabaseMode.None, clsSysMgr.DatabaseMode);
+
+                ProgramEnv.WhenShown<dlgEopConnect>(dlg =>
+                {
+                    ProgramEnv.Find<TextBox>(dlg, "tbTblKey").Text = "DEMO-ADDR";
+                    ProgramEnv.Find<Button>(dlg, "btnOK").PerformClick();
+                });
+                Assert.Equal(DialogResult.OK, new dlgEopConnect().ShowDialog());
+                Assert.Equal("Addresses", clsSysMgr.EopDatabase.TableName);
             });
         }
     }

@@ -93,6 +93,8 @@ namespace DigiPrint3
             oLog.Log(MODULE_NAME + "::" + MethodInfo.GetCurrentMethod().Name + "()");
             oLog.FormEntry(this.Name);
             clsSysMgr._cResMgr.ChangeUICulture(this);
+            // A document whose table key the service did not know leaves no EOP database.
+            if (clsSysMgr.EopDatabase == null) clsSysMgr.EopDatabase = new clsEopDb();
             tbTblKey.Text = clsSysMgr.EopDatabase.TableKey;
         }
 

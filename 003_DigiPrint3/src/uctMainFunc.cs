@@ -190,7 +190,8 @@ namespace DigiPrint3
                     break;
                 case DatabaseMode.LocalAddrRec:
                     dlgLocalAddrRec dlgLoc = new dlgLocalAddrRec();
-                    dlgLoc.DatabasePathName = clsSysMgr._cCurDocument.DatabasePathName;
+                    if (!String.IsNullOrEmpty(clsSysMgr._cCurDocument.DatabasePathName))
+                        dlgLoc.DatabasePathName = clsSysMgr._cCurDocument.DatabasePathName;
                     if (dlgLoc.ShowDialog(this) == DialogResult.OK && clsSysMgr.LocalAddressRec != null)
                     {
                         clsSysMgr._cCurDocument.DatabasePathName = dlgLoc.DatabasePathName;

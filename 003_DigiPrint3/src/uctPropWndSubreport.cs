@@ -95,7 +95,7 @@ namespace DigiPrint3
          this.grpGenSize.Text = "Size and position";
          this.lblGenLeftCap.Location = new System.Drawing.Point(6, 35);
          this.lblGenLeftCap.Name = "lblGenLeftCap";
-         this.lblGenLeftCap.Size = new System.Drawing.Size(45, 13);
+         this.lblGenLeftCap.AutoSize = true;
          this.lblGenLeftCap.Text = "Left:";
          this.tbGenLeft.Location = new System.Drawing.Point(52, 32);
          this.tbGenLeft.Name = "tbGenLeft";
@@ -103,7 +103,7 @@ namespace DigiPrint3
          this.tbGenLeft.TextChanged += new System.EventHandler(this.tbGenLeft_TextChanged);
          this.lblGenTopCap.Location = new System.Drawing.Point(6, 80);
          this.lblGenTopCap.Name = "lblGenTopCap";
-         this.lblGenTopCap.Size = new System.Drawing.Size(45, 13);
+         this.lblGenTopCap.AutoSize = true;
          this.lblGenTopCap.Text = "Top:";
          this.tbGenTop.Location = new System.Drawing.Point(52, 77);
          this.tbGenTop.Name = "tbGenTop";
@@ -111,7 +111,7 @@ namespace DigiPrint3
          this.tbGenTop.TextChanged += new System.EventHandler(this.tbGenTop_TextChanged);
          this.lblGenWidCap.Location = new System.Drawing.Point(108, 35);
          this.lblGenWidCap.Name = "lblGenWidCap";
-         this.lblGenWidCap.Size = new System.Drawing.Size(45, 13);
+         this.lblGenWidCap.AutoSize = true;
          this.lblGenWidCap.Text = "Width:";
          this.tbGenWidth.Location = new System.Drawing.Point(155, 32);
          this.tbGenWidth.Name = "tbGenWidth";
@@ -119,7 +119,7 @@ namespace DigiPrint3
          this.tbGenWidth.TextChanged += new System.EventHandler(this.tbGenWidth_TextChanged);
          this.lblGenHegCap.Location = new System.Drawing.Point(108, 80);
          this.lblGenHegCap.Name = "lblGenHegCap";
-         this.lblGenHegCap.Size = new System.Drawing.Size(45, 13);
+         this.lblGenHegCap.AutoSize = true;
          this.lblGenHegCap.Text = "Height:";
          this.tbGenHeight.Location = new System.Drawing.Point(155, 77);
          this.tbGenHeight.Name = "tbGenHeight";
@@ -134,7 +134,7 @@ namespace DigiPrint3
          this.tpSubreport.Text = "Sub-report";
          this.lblSubrepFileCap.Location = new System.Drawing.Point(6, 12);
          this.lblSubrepFileCap.Name = "lblSubrepFileCap";
-         this.lblSubrepFileCap.Size = new System.Drawing.Size(200, 13);
+         this.lblSubrepFileCap.AutoSize = true;
          this.lblSubrepFileCap.Text = "Sub-report file name:";
          this.tbSubrepFilename.Location = new System.Drawing.Point(6, 30);
          this.tbSubrepFilename.Name = "tbSubrepFilename";
