@@ -38,6 +38,13 @@ namespace DigiPrint3
     [MarshalAs(UnmanagedType.LPWStr)] string pDeviceName, 
     IntPtr pDevModeOutput, IntPtr pDevModeInput, int fMode);
 
+    /// <summary>
+    /// Mono implements neither GetHdevmode nor SetHdevmode, so there the Windows device setup
+    /// (DEVMODE, kept in the data file) is left out; the printer name and the settings above it
+    /// are still stored and copied, which is all that Mono's printing uses.
+    /// </summary>
+    private static readonly bool _bHasDevmode = (Type.GetType("Mono.Runtime") == null);
+
     private clsSetting _cSetting;
 
     private string _sPrinterName;
@@ -177,6 +184,7 @@ namespace DigiPrint3
       _nToPage = cPs.ToPage;
       _ePrintRange = cPs.PrintRange;
       // *------------------------------------------
+      if (!_bHasDevmode) return;
       IntPtr hmem = cPs.GetHdevmode();
 
       IntPtr pDevMode = GlobalLock(hmem);
@@ -258,6 +266,7 @@ namespace DigiPrint3
         cPs.PrintRange = this._ePrintRange;
       }
 
+      if (!_bHasDevmode) return;
       oLog.Log("Try reading Devmode data file: " + this._sDevmodeDataPname);
       IntPtr hmem = ReadFromFile(this._sDevmodeDataPname);
 
