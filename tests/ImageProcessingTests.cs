@@ -166,7 +166,10 @@ namespace DigiPrint3.Tests
             Same(Color.Black, At(min, 2, 2));
             Same(Color.White, At(min, 1, 1));
             Same(Color.White, At(_ip.Max(bmp, 3, null), 3, 3));
-            Assert.Null(_ip.Min(bmp, 5, null));
+            Image min5 = _ip.Min(bmp, 5, null);
+            Same(Color.Black, At(min5, 1, 5));
+            Same(Color.White, At(min5, 0, 3));
+            Same(Color.White, At(_ip.Max(bmp, 5, null), 3, 3));
             Same(Color.White, At(_ip.Binary(bmp, new BinaryFilter(BinaryFilter.Type.ErosionOmni), null), 3, 3));
             Same(Color.Black, At(_ip.Binary(bmp, new BinaryFilter(BinaryFilter.Type.DilationHorz), null), 2, 3));
             Same(Color.White, At(_ip.Binary(bmp, new BinaryFilter(BinaryFilter.Type.DilationHorz), null), 3, 2));

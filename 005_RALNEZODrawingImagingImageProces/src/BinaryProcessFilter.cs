@@ -25,8 +25,7 @@ namespace RALNEZO.Drawing.Imaging.ImageProcess
 			Region region,
 			BinaryFilter binary)
 		{
-			// Only dimension 3 produces an image; any other size goes to BinaryNxN, which returns
-			// null.
+			// Dimension 3 takes the fast path; any other size goes to BinaryNxN.
 			return (binary.Dimension == 3) ?
 				Binary3x3(image, region, binary) :
 				BinaryNxN(image, region, binary);
@@ -250,14 +249,73 @@ namespace RALNEZO.Drawing.Imaging.ImageProcess
 			}
 		}
 
-		// binary filter of undetermined size
+		// binary filter of undetermined size; the edge pixels repeat
 		private Image BinaryNxN(
 		Image image,
 		Region region,
 		BinaryFilter binary
 		)
 		{
-			return null;
+			// open the bitmap for filtering
+			Lock(image, region);
+
+			int height = SourceBitmapData.Height;
+			int width = SourceBitmapData.Width;
+			int dim = binary.Dimension;
+			int preDim = (dim - 1) / 2;
+
+			// the rows under the window, and the output row
+			byte[][] rows = new byte[dim][];
+			byte[] outScan = new byte[SourceBitmapData.Stride];
+
+			// cycle thru the scan lines
+			bool abort = true;
+
+			for (int y = 0; y < height && abort != false; ++y)
+			{
+				for (int j = 0; j < dim; ++j)
+				{
+					GetRow(SourceBitmapData, Math.Max(0, Math.Min(height - 1, y - preDim + j)), ref rows[j], SourceBitmapData.Stride);
+				}
+				// the alpha bytes are kept from the source row
+				GetRow(SourceBitmapData, y, ref outScan, SourceBitmapData.Stride);
+
+				for (int x = 0; x < width; ++x)
+				{
+					// go thru each Blue, Green and Red component
+					for (int mask = 0; mask < 3; ++mask)
+					{
+						// erosion operator starts from 0, dilation operator from 255
+						byte value = binary.Max ? (byte)0 : (byte)255;
+
+						for (int j = 0; j < dim; ++j)
+						{
+							for (int k = 0; k < dim; ++k)
+							{
+								byte inScan = rows[j][Math.Max(0, Math.Min(width - 1, x - preDim + k)) * 4 + mask];
+
+								if (binary.Max)
+									CalcFilterValueMax8(binary[j, k], inScan, ref value);
+								else
+									CalcFilterValueMin8(binary[j, k], inScan, ref value);
+							}
+						}
+						outScan[x * 4 + mask] = value;
+					}
+				}
+
+				// output data from the buffers back to source
+				PutRow(DestinationBitmapData, y, outScan, DestinationBitmapData.Stride);
+
+				// advance progress
+				abort = Progress(height > 1 ? 100 * y / (height - 1) : 100);
+			}
+
+			// close the bitmap
+			Unlock(abort);
+
+			// done
+			return DestinationBitmap;
 		}
 	}
 }

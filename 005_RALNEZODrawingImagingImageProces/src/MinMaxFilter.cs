@@ -24,7 +24,7 @@ namespace RALNEZO.Drawing.Imaging.ImageProcess
 		Boolean max
 		)
 		{
-			// Dimension must be positive; non-3 sizes take the NxN path, which returns null.
+			// Dimension must be positive; non-3 sizes take the NxN path.
 			if (dim <= 0)
 			{
 				throw new InvalidOperationException();
