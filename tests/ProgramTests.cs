@@ -39,6 +39,27 @@ namespace DigiPrint3.Tests
         }
 
         [Fact]
+        public void TraditionalChineseCaptionsComeFromTheirOwnResources()
+        {
+            ProgramEnv.Run(() =>
+            {
+                clsResMgr cResMgr = clsSysMgr._cResMgr;
+                try
+                {
+                    cResMgr.ChangeLang("zh-HK");
+                    Assert.Equal("檔案", cResMgr.GetUIString("frmBase_menuStrip1_fileToolStripMenuItem"));
+                    Assert.Equal("我的範本", cResMgr.GetProgramString("S0046"));
+                }
+                finally
+                {
+                    cResMgr.ChangeLang("en");
+                }
+                Assert.Equal("File", cResMgr.GetUIString("frmBase_menuStrip1_fileToolStripMenuItem"));
+                Assert.Equal("My Templates", cResMgr.GetProgramString("S0046"));
+            });
+        }
+
+        [Fact]
         public void SavedPaperPresetIsReadAgain()
         {
             ProgramEnv.Run(() =>

@@ -363,8 +363,8 @@ namespace DigiPrint3
 
         /// <summary>
         /// The file dialog appears for Save As and Save as Template, or when the document has no
-        /// path yet (null, empty or "[Untitled]"). Returns false only when that dialog is
-        /// cancelled; otherwise the document is saved and true is returned.
+        /// path yet (null, empty or "[Untitled]" in the current language). Returns false only when
+        /// that dialog is cancelled; otherwise the document is saved and true is returned.
         /// </summary>
         public bool DoFileSave(bool bIsChgPname, bool bIsAsTemplate)
         {
@@ -375,7 +375,7 @@ namespace DigiPrint3
             if (bIsChgPname || 
                 cDoc.DocumentPathName == null || 
                 cDoc.DocumentPathName.Length == 0 || 
-                cDoc.DocumentPathName == "[Untitled]")
+                cDoc.DocumentPathName == string.Format("[{0}]", clsSysMgr._cResMgr.GetProgramString("S0016")))
             {
                 SaveFileDialog dlg = new SaveFileDialog();
                 // Templates use filter S0030, the same filter DoFileOpen offers.
