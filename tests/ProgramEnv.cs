@@ -92,6 +92,9 @@ namespace DigiPrint3.Tests
             clsSysMgr._htSystemTemplateList = new Hashtable();
             clsSysMgr.ReadLayoutXml(clsSysMgr._htSystemTemplateList, TestDir + "\\" + clsSysMgr.C_SYSTEMLAYOUT_XML);
             clsSysMgr._htCustomTemplateList = new Hashtable();
+            clsPrinterSetting cPrtSet = new clsPrinterSetting(clsSysMgr._cSettings, clsSysMgr.UserDataDir + "\\PrinterSettings.dat");
+            cPrtSet.ReadAllPrinterSettings();
+            SetField("_cPrinterSetting", cPrtSet);
             _bStarted = true;
         }
 

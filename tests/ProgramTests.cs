@@ -110,6 +110,46 @@ namespace DigiPrint3.Tests
         }
 
         [Fact]
+        public void OpeningAFileThatIsNoDocumentKeepsTheCurrentOne()
+        {
+            ProgramEnv.Run(() =>
+            {
+                frmBase frm = ProgramEnv.OpenDocument("Address 2x7");
+                clsDpDoc cDoc = clsSysMgr._cCurDocument;
+                clsGoBase cBox = ProgramEnv.Drop("tiDoBox");
+                string sTxt = Path.Combine(ProgramEnv.TempDir, "notes.txt");
+                File.WriteAllText(sTxt, "not a document");
+                ProgramEnv.WhenShown<Form>(dlg =>
+                {
+                    ProgramEnv.WhenShown<Form>(msg => msg.Controls.OfType<Button>().First().PerformClick());
+                    dlg.Controls.OfType<ComboBox>().First(cb => cb.DropDownStyle != ComboBoxStyle.DropDownList).Text = sTxt;
+                    dlg.AcceptButton.PerformClick();
+                });
+                frm.DoFileOpen();
+                Assert.Same(cDoc, clsSysMgr._cCurDocument);
+                Assert.Same(cBox, ProgramEnv.Workspace.WorkingGrObjs.Single());
+                Assert.Same(cDoc.CurrentWorkingPage, frm._uctDoc.CurrentPage.WorkingDpPage);
+            });
+        }
+
+        [Fact]
+        public void FirstPrintTicksEveryLabel()
+        {
+            ProgramEnv.Run(() =>
+            {
+                frmBase frm = ProgramEnv.OpenDocument("Address 2x7");
+                List<int> lstTicked = null;
+                ProgramEnv.WhenShown<dlgPrintOptions2>(dlg =>
+                {
+                    lstTicked = ProgramEnv.Find<uctPrtNumbering>(dlg, "uctPrtNumbr").GetCheckList();
+                    dlg.Close();
+                });
+                frm.DoFilePrint();
+                Assert.Equal(Enumerable.Range(0, 14), lstTicked);
+            });
+        }
+
+        [Fact]
         public void MainWindowShowsTheDocumentAndEachSidePanelItemDropsItsObject()
         {
             ProgramEnv.Run(() =>

@@ -135,11 +135,15 @@ namespace DigiPrint3
                 chkPrtBoundary.Enabled = false;
             }
 
-            // If a list was passed in before showing, it pre-checks those labels. A null list
-            // leaves the preview's own selection.
+            // If a list was passed in before showing, it pre-checks those labels. With a null list
+            // the labels follow the "Select all" box.
             if (_lstObToPrtNum != null)
             {
                 this.uctPrtNumbr.SetCheckList(_lstObToPrtNum);
+            }
+            else
+            {
+                this.uctPrtNumbr.SetCheckAll(cbSelAllObs.Checked);
             }
 
             // Printing stays disabled until a printer is chosen. btnPrtSetup_Click re-enables it

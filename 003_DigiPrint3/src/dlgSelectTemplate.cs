@@ -482,13 +482,13 @@ namespace DigiPrint3
 			{
 				uctDocument cuctDocument = new uctDocument();
 				cuctDocument.ResetForReload();
-				clsSysMgr._cCurDocument = new clsDpDoc();
-				// If loading fails the dialog stays open, and _cCurDocument already holds the new
-				// document.
-				if (!clsSysMgr._cCurDocument.Load(dlgOpenFile.FileName))
+				clsDpDoc cDoc = new clsDpDoc();
+				// If loading fails the dialog stays open, and _cCurDocument keeps its document.
+				if (!cDoc.Load(dlgOpenFile.FileName))
 				{
 					return;
 				}
+				clsSysMgr._cCurDocument = cDoc;
 				
 				clsSysMgr._cCurDocument.OnBeforeLoadDocument(cuctDocument);
 				cuctDocument.InitFrontPage();

@@ -495,9 +495,9 @@ namespace DigiPrint3
         }
 
         /// <summary>
-        /// Cancel leaves the current document untouched. On OK the view is reset before the
-        /// document object is replaced. The new document is then loaded and handed to _uctDoc, and
-        /// the front page, rear page and side panel are rebuilt in that order.
+        /// Cancel, or a file that does not load, leaves the current document untouched. Once the
+        /// file has loaded, the view is reset, the document becomes current and is handed to
+        /// _uctDoc, and the front page, rear page and side panel are rebuilt in that order.
         /// </summary>
         public void DoFileOpen()
         {
@@ -508,10 +508,11 @@ namespace DigiPrint3
 
             if (dlg.ShowDialog() == DialogResult.OK)
             {
-                _uctDoc.ResetForReload();
+                clsDpDoc cDoc = new clsDpDoc();
+                if (!cDoc.Load(dlg.FileName)) { return; }
 
-                clsSysMgr._cCurDocument = new clsDpDoc();
-                clsSysMgr._cCurDocument.Load(dlg.FileName);
+                _uctDoc.ResetForReload();
+                clsSysMgr._cCurDocument = cDoc;
                 clsSysMgr._cCurDocument.OnBeforeLoadDocument(_uctDoc);
                 _uctDoc.InitFrontPage();
                 _uctDoc.InitRearPage();
