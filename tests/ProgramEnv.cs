@@ -87,7 +87,7 @@ namespace DigiPrint3.Tests
             clsSysMgr._cSettings.ReadAllProgramSettings();
             clsSysMgr.IsProVersion = clsSysMgr.VerifyDp3Serial(clsSysMgr._cSettings.ReadCmnIniString("RegKey", ""));
             clsSysMgr._cRtVals = new clsRtVals();
-            clsSysMgr.AddTemplateGroupNameIfNotExist(clsSysMgr._cResMgr.GetProgramString("S0046"));
+            clsSysMgr._cCustomGroup = clsSysMgr.AddTemplateGroupNameIfNotExist(clsSysMgr._cResMgr.GetProgramString("S0046"));
             clsSysMgr.ReadAllPaperListXml();
             clsSysMgr._htSystemTemplateList = new Hashtable();
             clsSysMgr.ReadLayoutXml(clsSysMgr._htSystemTemplateList, TestDir + "\\" + clsSysMgr.C_SYSTEMLAYOUT_XML);

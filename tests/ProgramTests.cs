@@ -81,7 +81,7 @@ namespace DigiPrint3.Tests
         }
 
         [Fact]
-        public void EditingACustomTemplateKeepsTheOtherCustomTemplates()
+        public void EditingACustomTemplateInChineseKeepsItsGroupAndTheOtherCustomTemplates()
         {
             ProgramEnv.Run(() =>
             {
@@ -93,16 +93,19 @@ namespace DigiPrint3.Tests
                 try
                 {
                     frmBase frm = ProgramEnv.OpenDocument("Mine A");
+                    clsSysMgr._cResMgr.ChangeLang("zh-HK");
                     ProgramEnv.WhenShown<dlgLabelSizes>(dlg => ProgramEnv.Find<Button>(dlg, "btnOK").PerformClick());
                     ((ToolStripMenuItem)frm.MainMenuStrip.Items[0]).DropDownItems["editCurrentTemplateToolStripMenuItem"].PerformClick();
 
                     Hashtable htWritten = new Hashtable();
                     clsSysMgr.ReadLayoutXml(htWritten, sCustomXml);
                     Assert.Equal(new[] { "Mine A", "Mine B" }, htWritten.Keys.Cast<string>().OrderBy(s => s));
+                    Assert.All(htWritten.Values.Cast<clsDpTemplate>(), t => Assert.Same(clsSysMgr._cCustomGroup, t.DpGroup));
                     Assert.Equal(4, clsSysMgr._htSystemTemplateList.Count);
                 }
                 finally
                 {
+                    clsSysMgr._cResMgr.ChangeLang("en");
                     clsSysMgr._htCustomTemplateList.Clear();
                     File.Delete(sCustomXml);
                 }
@@ -129,6 +132,25 @@ namespace DigiPrint3.Tests
                 Assert.Same(cDoc, clsSysMgr._cCurDocument);
                 Assert.Same(cBox, ProgramEnv.Workspace.WorkingGrObjs.Single());
                 Assert.Same(cDoc.CurrentWorkingPage, frm._uctDoc.CurrentPage.WorkingDpPage);
+            });
+        }
+
+        [Fact]
+        public void SavingANewDocumentInChineseAsksForAFileName()
+        {
+            ProgramEnv.Run(() =>
+            {
+                frmBase frm = ProgramEnv.OpenDocument("Address 2x7");
+                clsSysMgr._cResMgr.ChangeLang("zh-HK");
+                try
+                {
+                    ProgramEnv.WhenShown<Form>(dlg => dlg.CancelButton.PerformClick());
+                    Assert.False(frm.DoFileSave(false, false));
+                }
+                finally
+                {
+                    clsSysMgr._cResMgr.ChangeLang("en");
+                }
             });
         }
 

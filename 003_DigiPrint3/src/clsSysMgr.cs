@@ -79,6 +79,8 @@ namespace DigiPrint3
 		public static GraphicObject _eCurGo = GraphicObject.Select;
 		//Current template group
 		public static List<clsDpGroup> _lstDpGroups;
+		//The 'My Templates' group, made at start in English and kept whatever the language is later
+		public static clsDpGroup _cCustomGroup;
 
 		//External Database
 		private static clsEopDb _cEopDb;
@@ -198,7 +200,7 @@ namespace DigiPrint3
 			}
 
 			//Make sure our 'My Templates' group name is always exist
-			AddTemplateGroupNameIfNotExist(_cResMgr.GetProgramString("S0046"));
+			_cCustomGroup = AddTemplateGroupNameIfNotExist(_cResMgr.GetProgramString("S0046"));
 
 			//Read paper list XML
 			ReadAllPaperListXml();

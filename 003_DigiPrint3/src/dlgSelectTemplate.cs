@@ -554,10 +554,9 @@ namespace DigiPrint3
 				}
 				
 				{
-					// Custom templates are always filed under the group named by program string
-					// S0046.
-					string sCustomTemplateGroup = clsSysMgr._cResMgr.GetProgramString("S0046");
-					clsDpGroup cFlimsyLabelGroup = clsSysMgr.GetGroup(sCustomTemplateGroup);
+					// Custom templates are always filed under the group that clsSysMgr.Init made
+					// from program string S0046.
+					clsDpGroup cFlimsyLabelGroup = clsSysMgr._cCustomGroup;
 					clsDpTemplate cDpTemplate = new clsDpTemplate(dlg.TemplateName, cFlimsyLabelGroup);
 					cDpTemplate.IsCustomMade = true;
 					cDpTemplate.AddPage(cDpPage);
@@ -607,8 +606,7 @@ namespace DigiPrint3
 				}
 				
 				{
-					string sCustomTemplateGroup = clsSysMgr._cResMgr.GetProgramString("S0046");
-					clsDpGroup cFlimsyLabelGroup = clsSysMgr.GetGroup(sCustomTemplateGroup);
+					clsDpGroup cFlimsyLabelGroup = clsSysMgr._cCustomGroup;
 					cDpTemplate = new clsDpTemplate(dlg.TemplateName, cFlimsyLabelGroup);
 					cDpTemplate.IsCustomMade = true;
 					cDpTemplate.AddPage(cDpPage);
@@ -637,8 +635,7 @@ namespace DigiPrint3
 			clsSysMgr._htCustomTemplateList.Remove(cDpTemplate.TemplateName);
 			clsSysMgr.WriteLayoutXml(clsSysMgr._htCustomTemplateList, clsSysMgr.CommonDataDir + @"\CustomLayout.xml");
 
-			string sCustomTemplateGroup = clsSysMgr._cResMgr.GetProgramString("S0046");
-			clsDpGroup cFlimsyLabelGroup = clsSysMgr.GetGroup(sCustomTemplateGroup);
+			clsDpGroup cFlimsyLabelGroup = clsSysMgr._cCustomGroup;
 			// The removed name no longer matches, so no item ends up highlighted.
 			RefreshTemplateList(cFlimsyLabelGroup, cDpTemplate.TemplateName);
 		}

@@ -363,8 +363,9 @@ namespace DigiPrint3
 
         /// <summary>
         /// The file dialog appears for Save As and Save as Template, or when the document has no
-        /// path yet (null, empty or "[Untitled]" in the current language). Returns false only when
-        /// that dialog is cancelled; otherwise the document is saved and true is returned.
+        /// path yet (null, empty or "[Untitled]", the English name clsSysMgr.Init gives a new
+        /// document). Returns false only when that dialog is cancelled; otherwise the document is
+        /// saved and true is returned.
         /// </summary>
         public bool DoFileSave(bool bIsChgPname, bool bIsAsTemplate)
         {
@@ -375,7 +376,7 @@ namespace DigiPrint3
             if (bIsChgPname || 
                 cDoc.DocumentPathName == null || 
                 cDoc.DocumentPathName.Length == 0 || 
-                cDoc.DocumentPathName == string.Format("[{0}]", clsSysMgr._cResMgr.GetProgramString("S0016")))
+                cDoc.DocumentPathName == "[Untitled]")
             {
                 SaveFileDialog dlg = new SaveFileDialog();
                 // Templates use filter S0030, the same filter DoFileOpen offers.
@@ -631,8 +632,7 @@ namespace DigiPrint3
                         dpCurWksp.MarginBottom = 2f;
                     cDpPage.AddWorkspace(dpCurWksp);
                 }
-                string sUncateGrName = clsSysMgr._cResMgr.GetProgramString("S0046");
-                clsDpGroup cTmplGrp = clsSysMgr.GetGroup(sUncateGrName);
+                clsDpGroup cTmplGrp = clsSysMgr._cCustomGroup;
                 clsDpTemplate cDpTmp = new clsDpTemplate(dlg.TemplateName, cTmplGrp);
                 cDpTmp.IsCustomMade = true;
                 cDpTmp.AddPage(cDpPage);                
