@@ -262,7 +262,15 @@ namespace DigiPrint3.Tests
                 Assert.Equal(aryGos, cWksp.WorkingGrObjs);
                 cWksp.PerformRedo();
                 Assert.Equal(aryFront, cWksp.WorkingGrObjs);
+                float ftX = aryGos[0].X;
+                cWksp.CapturingGrObjs.Add(aryGos[0]);
+                cWksp.SaveCapturingGosToMovedHistory();
+                aryGos[0].X = ftX + 10;
                 cWksp.PerformUndo();
+                cWksp.PerformUndo();
+                aryGos[0] = cWksp.WorkingGrObjs[0];
+                Assert.Equal(ftX, aryGos[0].X);
+                Assert.Equal(aryGos, cWksp.WorkingGrObjs);
 
                 cWksp.CapturingGrObjs.Add(aryGos[1]);
                 ProgramEnv.WhenShown<Form>(f => f.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "Yes").PerformClick());
@@ -273,6 +281,31 @@ namespace DigiPrint3.Tests
                 Assert.Equal(aryGos, cWksp.WorkingGrObjs);
                 cWksp.PerformUndo();
                 Assert.Equal(new[] { aryGos[0], aryGos[1] }, cWksp.WorkingGrObjs);
+            });
+        }
+
+        [Fact]
+        public void PlacingAndRemovingABackgroundUndoAroundTheOverlay()
+        {
+            ProgramEnv.Run(() =>
+            {
+                frmBase frm = ProgramEnv.OpenDocument("Round 3x4");
+                clsDpWorkspace cWksp = ProgramEnv.Workspace;
+                clsGoBase cOverlay = cWksp.WorkingGrObjs.Single();
+                ProgramEnv.Drop("tiDoBox");
+                cWksp.PerformUndo();
+                Assert.Same(cOverlay, cWksp.WorkingGrObjs.Single());
+
+                string sImg = Path.Combine(ProgramEnv.TempDir, "bkgn.png");
+                new Bitmap(8, 8).Save(sImg, System.Drawing.Imaging.ImageFormat.Png);
+                clsGoBackground cBkgn = new clsGoBackground(cWksp.Width, cWksp.Height, sImg, true, false);
+                cWksp.AddGraphObject(cBkgn);
+                frm.DoRemoveBackgound();
+                Assert.Same(cOverlay, cWksp.WorkingGrObjs.Single());
+                cWksp.PerformUndo();
+                Assert.Equal(new[] { cBkgn, cOverlay }, cWksp.WorkingGrObjs);
+                cWksp.PerformRedo();
+                Assert.Same(cOverlay, cWksp.WorkingGrObjs.Single());
             });
         }
 

@@ -801,13 +801,14 @@ namespace DigiPrint3
 			oLog.Log(MODULE_NAME + "::" + System.Reflection.MethodBase.GetCurrentMethod().Name + "()");
 
 			//先保留今天調用此函數之前的狀態
-			_cHistory.Do(new clsGoOrderMemento(_aryWorkingGrObjs));
+			clsGoBase[] aryOrder = _aryWorkingGrObjs.ToArray();
 
 			//設置一些資訊－表示我們有呼叫過此函數－
 			_bIsModified = true;
 
 			//調整目前視窗中關心物件的深度關係至最上層
 			_aryWorkingGrObjs.BringGoToFront(cGos);
+			_cHistory.Do(new clsGoOrderMemento(aryOrder, _aryWorkingGrObjs));
 
 			//refresh
 			this.RefreshWorkspace();
@@ -821,13 +822,14 @@ namespace DigiPrint3
 			oLog.Log(MODULE_NAME + "::" + System.Reflection.MethodBase.GetCurrentMethod().Name + "()");
 
 			//先保留今天調用此函數之前的狀態
-			_cHistory.Do(new clsGoOrderMemento(_aryWorkingGrObjs));
+			clsGoBase[] aryOrder = _aryWorkingGrObjs.ToArray();
 
 			//設置一些資訊－表示我們有呼叫過此函數－
 			_bIsModified = true;
 
 			//調整目前視窗中關心物件的深度關係至最後層
 			_aryWorkingGrObjs.SendGoToBack(cGos);
+			_cHistory.Do(new clsGoOrderMemento(aryOrder, _aryWorkingGrObjs));
 
 			//refresh
 			this.RefreshWorkspace();
@@ -982,18 +984,22 @@ namespace DigiPrint3
 
 			// Each pass removes a single background and then breaks out of the foreach, since the
 			// list can't be changed while it is being enumerated. The while loop counts again and
-			// repeats until no background is left, so n backgrounds cost n+1 full scans.
+			// repeats until no background is left, so n backgrounds cost n+1 full scans. Each
+			// removal is recorded as a delete, and all of them are undone as one step.
+			_cHistory.BeginCompoundDo();
 			while (GetNumOfBkgn() > 0)
 			{
 				foreach (clsGoBase cGob in this._aryWorkingGrObjs)
 				{
 					if (cGob.IsBackground)
 					{
+						_cHistory.Do(new clsGoDelMemento(_aryWorkingGrObjs.IndexOf(cGob), cGob));
 						_aryWorkingGrObjs.Remove(cGob);
 						break;
 					}
 				}
 			}
+			_cHistory.EndCompoundDo();
 
 			//should update
 			this.RefreshWorkspace();

@@ -133,26 +133,30 @@ namespace DigiPrint3
     {
         private const String MODULE_NAME = "clsGoOrderMemento";
 
-        private clsGoBase[] _aryOrder;
+        // Place i takes the object standing at index _anFrom[i], so a step that later swaps a saved
+        // copy into the list (a move's undo) keeps that copy in its place.
+        private int[] _anFrom;
 
         /// <summary>
-        /// Keeps the order of the objects, so a change of their depth can be put back.
+        /// Keeps, by position, how the objects of cGos get back to the order aryOrder, so a
+        /// change of their depth can be put back.
         /// </summary>
-        public clsGoOrderMemento(clsGoArrayList cGos)
+        public clsGoOrderMemento(clsGoBase[] aryOrder, clsGoArrayList cGos)
         {
             Mellatec.Routines.oLog.Log("clsGoOrderMemento::" + (new System.Diagnostics.StackFrame().GetMethod().Name) + "()");
-            _aryOrder = cGos.ToArray();
+            _anFrom = Array.ConvertAll(aryOrder, cGo => cGos.IndexOf(cGo));
         }
 
         public override IMemento<clsGoArrayList> Restore(clsGoArrayList target)
         {
             Mellatec.Routines.oLog.Log("clsGoOrderMemento::" + (new System.Diagnostics.StackFrame().GetMethod().Name) + "()");
-            IMemento<clsGoArrayList> redo = new clsGoOrderMemento(target);
+            clsGoBase[] aryNow = target.ToArray();
+            for (int i = 0; i < _anFrom.Length; i++)
+            {
+                target[i] = aryNow[_anFrom[i]];
+            }
 
-            target.Clear();
-            target.AddRange(_aryOrder);
-
-            return redo;
+            return new clsGoOrderMemento(aryNow, target);
         }
     }
 }

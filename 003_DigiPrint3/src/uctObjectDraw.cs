@@ -938,7 +938,9 @@ namespace DigiPrint3
       }
 
       //新增加物件
-      CurWorkspc.UndoHistory.Do(new clsGoAddMemento());
+      // AddGraphObject may have moved an overlay above it or the background below, so the
+      // object's own index is recorded.
+      CurWorkspc.UndoHistory.Do(new clsGoInsMemento(CurWorkspc.WorkingGrObjs.IndexOf(cGO)));
 
       if (!cGO.IsBackground)
       {
