@@ -101,6 +101,10 @@ namespace DigiPrint3.Tests
                     clsSysMgr.ReadLayoutXml(htWritten, sCustomXml);
                     Assert.Equal(new[] { "Mine A", "Mine B" }, htWritten.Keys.Cast<string>().OrderBy(s => s));
                     Assert.All(htWritten.Values.Cast<clsDpTemplate>(), t => Assert.Same(clsSysMgr._cCustomGroup, t.DpGroup));
+                    clsSysMgr._cResMgr.ChangeLang("en");
+                    ProgramEnv.Drop("tiDoBox");
+                    ProgramEnv.Workspace.PerformUndo();
+                    Assert.Empty(ProgramEnv.Workspace.WorkingGrObjs);
                     Assert.Equal(4, clsSysMgr._htSystemTemplateList.Count);
                 }
                 finally
