@@ -192,10 +192,15 @@ namespace DigiPrint3
 		}
 
 		/// <summary>用來保存目前在工作空間中的物件集合</summary>
+		/// <remarks>A new list gets a new history, so undo and redo act on the list attached.</remarks>
 		public clsGoArrayList WorkingGrObjs
 		{
 			get { return _aryWorkingGrObjs; }
-			set { _aryWorkingGrObjs = value; }
+			set
+			{
+				_aryWorkingGrObjs = value;
+				_cHistory = new clsUdUndoRedoHistory<clsGoArrayList>(value);
+			}
 		}
 
 		/// <summary>用來保存有被選到而做反灰控制的物件集合</summary>

@@ -674,8 +674,6 @@ namespace DigiPrint3
             oLog.Log(MODULE_NAME + "::" + MethodInfo.GetCurrentMethod().Name + "()");
             clsDpWorkspace cCurWk = _uctDoc.CurrentPage.WorkingDpPage.CurrentWorkspace;
             cCurWk.WorkingGrObjs = cGal;
-            // Undo and redo must act on the list now attached, not on the one the layout made.
-            cCurWk.UndoHistory = new clsUdUndoRedoHistory<clsGoArrayList>(cGal);
         }
 
         /// <summary>
