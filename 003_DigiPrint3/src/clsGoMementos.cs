@@ -70,6 +70,31 @@ namespace DigiPrint3
         }
     }
 
+    class clsGoAddMemento : clsUdGoMementos
+    {
+        private const String MODULE_NAME = "clsGoAddMemento";
+
+        public clsGoAddMemento()
+        {
+            Mellatec.Routines.oLog.Log("clsGoAddMemento::" + (new System.Diagnostics.StackFrame().GetMethod().Name) + "()");
+        }
+
+        /// <summary>
+        /// Undoes an append, so it assumes the added object is still the last one in the list.
+        /// </summary>
+        public override IMemento<clsGoArrayList> Restore(clsGoArrayList target)
+        {
+            Mellatec.Routines.oLog.Log("clsGoAddMemento::" + (new System.Diagnostics.StackFrame().GetMethod().Name) + "()");
+            // With 3 objects the last index is 2; an empty list throws here.
+            int nIndex = target.Count - 1;
+            IMemento<clsGoArrayList> redo = new clsGoDelMemento(nIndex, target[nIndex]);
+
+            target.RemoveAt(target.Count - 1);
+
+            return redo;
+        }
+    }
+
     class clsGoMoveMemnto : clsUdGoMementos
     {
         private const String MODULE_NAME = "clsGoMoveMemnto";
