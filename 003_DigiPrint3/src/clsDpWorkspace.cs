@@ -813,6 +813,10 @@ namespace DigiPrint3
 
 			//調整目前視窗中關心物件的深度關係至最上層
 			_aryWorkingGrObjs.BringGoToFront(cGos);
+			// The overlay stays on top, as AddGraphObject keeps it.
+			clsGoBase cOverlay = _aryWorkingGrObjs.Find(cGob => cGob is clsGoOverlay);
+			if (cOverlay != null)
+				_aryWorkingGrObjs.BringGoToFront(cOverlay);
 			_cHistory.Do(new clsGoOrderMemento(aryOrder, _aryWorkingGrObjs));
 
 			//refresh

@@ -926,6 +926,9 @@ namespace DigiPrint3
       SetAllGraphicsObjectToUnSelect();
 
       CurWorkspc.CapturingGrObjs.Clear();
+      // The background it replaces is removed as its own undo step.
+      if (cGO.IsBackground)
+      { CurWorkspc.RemoveBackground(); }
       CurWorkspc.AddGraphObject(cGO);
 
       //背景不能夠選取也不能移動location
