@@ -399,6 +399,10 @@ namespace DigiPrint3
 					}
 				}
 			}
+
+			// Clearing and refilling the list raises no SelectedIndexChanged, so the buttons are
+			// set here to follow the selection.
+			lsbTemplate_SelectedIndexChanged(lsbTemplate, EventArgs.Empty);
 		}
 
 		/// <summary>
