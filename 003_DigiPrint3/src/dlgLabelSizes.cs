@@ -589,11 +589,16 @@ namespace DigiPrint3
             string s = (string)lsbPaperName.SelectedItem;
             // The current selection is offered as the default name and may be null when nothing is
             // selected.
-            dlgInputString dlg = new dlgInputString(btnSavePaper.Text, clsSysMgr._cResMgr.GetProgramString("S0058"), s);
-            if (dlg.ShowDialog(this) != DialogResult.OK)
-                return;
+            // The name dialog is disposed once closed, so it is no longer owned by this form when
+            // the finalizers run.
+            string sPapName;
+            using (dlgInputString dlg = new dlgInputString(btnSavePaper.Text, clsSysMgr._cResMgr.GetProgramString("S0058"), s))
+            {
+                if (dlg.ShowDialog(this) != DialogResult.OK)
+                    return;
 
-            string sPapName = dlg.ResultValue;
+                sPapName = dlg.ResultValue;
+            }
 
             // check be same
             string sKey = null;
