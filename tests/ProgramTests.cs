@@ -80,16 +80,23 @@ namespace DigiPrint3.Tests
             });
         }
 
+        // Two custom templates, "Mine A" and "Mine B", written to CustomLayout.xml and read as at start.
+        private static string ReadTwoCustomTemplates()
+        {
+            string sCustomXml = Path.Combine(clsSysMgr.CommonDataDir, clsSysMgr.C_CUSTOMLAYOUT_XML);
+            string sTemplate = "<Template Name=\"{0}\" Group=\"My Templates\" IsCustom=\"Y\"><Page Name=\"Front\" Paper=\"A4\" Margins=\"2,2,2,2\">" +
+                "<Workspace X=\"10\" Y=\"10\" Width=\"80\" Height=\"40\" /></Page></Template>";
+            File.WriteAllText(sCustomXml, "<?xml version=\"1.0\"?><TemplateSet>" + string.Format(sTemplate, "Mine A") + string.Format(sTemplate, "Mine B") + "</TemplateSet>");
+            clsSysMgr.ReadLayoutXml(clsSysMgr._htCustomTemplateList, sCustomXml);
+            return sCustomXml;
+        }
+
         [Fact]
         public void EditingACustomTemplateInChineseKeepsItsGroupAndTheOtherCustomTemplates()
         {
             ProgramEnv.Run(() =>
             {
-                string sCustomXml = Path.Combine(clsSysMgr.CommonDataDir, clsSysMgr.C_CUSTOMLAYOUT_XML);
-                string sTemplate = "<Template Name=\"{0}\" Group=\"My Templates\" IsCustom=\"Y\"><Page Name=\"Front\" Paper=\"A4\" Margins=\"2,2,2,2\">" +
-                    "<Workspace X=\"10\" Y=\"10\" Width=\"80\" Height=\"40\" /></Page></Template>";
-                File.WriteAllText(sCustomXml, "<?xml version=\"1.0\"?><TemplateSet>" + string.Format(sTemplate, "Mine A") + string.Format(sTemplate, "Mine B") + "</TemplateSet>");
-                clsSysMgr.ReadLayoutXml(clsSysMgr._htCustomTemplateList, sCustomXml);
+                string sCustomXml = ReadTwoCustomTemplates();
                 try
                 {
                     frmBase frm = ProgramEnv.OpenDocument("Mine A");
@@ -110,6 +117,34 @@ namespace DigiPrint3.Tests
                 finally
                 {
                     clsSysMgr._cResMgr.ChangeLang("en");
+                    clsSysMgr._htCustomTemplateList.Clear();
+                    File.Delete(sCustomXml);
+                }
+            });
+        }
+
+        [Fact]
+        public void RemovingACustomTemplateInTheChooserLeavesNothingSelectedToRemove()
+        {
+            ProgramEnv.Run(() =>
+            {
+                string sCustomXml = ReadTwoCustomTemplates();
+                dlgSelectTemplate dlg = new dlgSelectTemplate();
+                try
+                {
+                    dlg.Show();
+                    ListBox lsbTemplate = ProgramEnv.Find<ListBox>(dlg, "lsbTemplate");
+                    ProgramEnv.Find<ListBox>(dlg, "lsbGroup").SelectedItem = clsSysMgr._cCustomGroup;
+                    lsbTemplate.SelectedIndex = 1;
+                    ProgramEnv.WhenShown<Form>(f => f.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "Yes").PerformClick());
+                    ProgramEnv.Find<Button>(dlg, "btnRemTmpl").PerformClick();
+                    Assert.Equal("Mine A", lsbTemplate.Items.Cast<clsDpTemplate>().Single().TemplateName);
+                    Assert.False(ProgramEnv.Find<Button>(dlg, "btnRemTmpl").Enabled);
+                    Assert.False(ProgramEnv.Find<Button>(dlg, "btnOk").Enabled);
+                }
+                finally
+                {
+                    dlg.Dispose();
                     clsSysMgr._htCustomTemplateList.Clear();
                     File.Delete(sCustomXml);
                 }
@@ -289,7 +324,7 @@ namespace DigiPrint3.Tests
         }
 
         [Fact]
-        public void PlacingAndRemovingABackgroundUndoAroundTheOverlay()
+        public void BackgroundsAndBringToFrontUndoAroundTheOverlay()
         {
             ProgramEnv.Run(() =>
             {
@@ -297,19 +332,42 @@ namespace DigiPrint3.Tests
                 clsDpWorkspace cWksp = ProgramEnv.Workspace;
                 clsGoBase cOverlay = cWksp.WorkingGrObjs.Single();
                 ProgramEnv.Drop("tiDoBox");
+                clsGoBase cBox = cWksp.WorkingGrObjs[0];
+                ProgramEnv.Find<ToolStrip>(frm._uctDoc, "tsDoc").Items.Cast<ToolStripItem>().First(ti => ti.Text == "Bring to front").PerformClick();
+                Assert.Same(cOverlay, cWksp.WorkingGrObjs.Last());
+                ProgramEnv.Drop("tiDoEllipse");
+                cWksp.PerformUndo();
+                cWksp.PerformUndo();
                 cWksp.PerformUndo();
                 Assert.Same(cOverlay, cWksp.WorkingGrObjs.Single());
+                cWksp.PerformRedo();
 
                 string sImg = Path.Combine(ProgramEnv.TempDir, "bkgn.png");
                 new Bitmap(8, 8).Save(sImg, System.Drawing.Imaging.ImageFormat.Png);
-                clsGoBackground cBkgn = new clsGoBackground(cWksp.Width, cWksp.Height, sImg, true, false);
-                cWksp.AddGraphObject(cBkgn);
-                frm.DoRemoveBackgound();
-                Assert.Same(cOverlay, cWksp.WorkingGrObjs.Single());
+                Func<clsGoBase> dropBackground = () =>
+                {
+                    ProgramEnv.WhenShown<Form>(dlg =>
+                    {
+                        dlg.Controls.OfType<ComboBox>().First(cb => cb.DropDownStyle != ComboBoxStyle.DropDownList).Text = sImg;
+                        dlg.AcceptButton.PerformClick();
+                    });
+                    ProgramEnv.Drop("tiDoBackground");
+                    return cWksp.WorkingGrObjs[0];
+                };
+                clsGoBase cBkgn = dropBackground();
+                dropBackground();
+                Assert.Equal(new[] { cBox, cOverlay }, cWksp.WorkingGrObjs.Skip(1));
                 cWksp.PerformUndo();
-                Assert.Equal(new[] { cBkgn, cOverlay }, cWksp.WorkingGrObjs);
+                Assert.Equal(new[] { cBox, cOverlay }, cWksp.WorkingGrObjs);
+                cWksp.PerformUndo();
+                Assert.Equal(new[] { cBkgn, cBox, cOverlay }, cWksp.WorkingGrObjs);
+
+                frm.DoRemoveBackgound();
+                Assert.Equal(new[] { cBox, cOverlay }, cWksp.WorkingGrObjs);
+                cWksp.PerformUndo();
+                Assert.Equal(new[] { cBkgn, cBox, cOverlay }, cWksp.WorkingGrObjs);
                 cWksp.PerformRedo();
-                Assert.Same(cOverlay, cWksp.WorkingGrObjs.Single());
+                Assert.Equal(new[] { cBox, cOverlay }, cWksp.WorkingGrObjs);
             });
         }
 
