@@ -648,6 +648,7 @@ namespace DigiPrint3
 
                 RestoreWorkingGos(cGalBak);
             }
+            dlg.Dispose();
         }
 
         /// <summary>
