@@ -484,8 +484,6 @@ namespace DigiPrint3
 
 			if (dlgOpenFile.ShowDialog() == DialogResult.OK)
 			{
-				uctDocument cuctDocument = new uctDocument();
-				cuctDocument.ResetForReload();
 				clsDpDoc cDoc = new clsDpDoc();
 				// If loading fails the dialog stays open, and _cCurDocument keeps its document.
 				if (!cDoc.Load(dlgOpenFile.FileName))
@@ -493,6 +491,8 @@ namespace DigiPrint3
 					return;
 				}
 				clsSysMgr._cCurDocument = cDoc;
+				uctDocument cuctDocument = new uctDocument();
+				cuctDocument.ResetForReload();
 				
 				clsSysMgr._cCurDocument.OnBeforeLoadDocument(cuctDocument);
 				cuctDocument.InitFrontPage();
