@@ -140,6 +140,7 @@ namespace Mellatec.Routines
             File.Delete(_sLogPname);
             _cStrmWrter = null;
             _cStrmWrter = new StreamWriter(_sLogPname, true);
+            _cStrmWrter.AutoFlush = true;
             oLog.Log("APPLICATION RE-STARTED");
             oLog.Log(_sAppName + " - version" + _sAppVersion);
         }
