@@ -598,7 +598,7 @@ namespace Mellatec.Server.Image
                     nLocX = img.Width / 2;
                     nLocY = img.Height * 12 / 13;
                 }
-                sDateLine = dtImage.ToString("yyyy-M-d hh:mm");
+                sDateLine = dtImage.ToString("yyyy-M-d HH:mm");
             }
             // Four black copies, each offset by nShadow, form an outline around the white text
             // drawn last. The white must stay last. Images narrower than 700 px get offset 0.
@@ -668,7 +668,7 @@ namespace Mellatec.Server.Image
                     nLocX = img.Width / 2;
                     nLocY = img.Height * 12 / 13;
                 }
-                sDateLine = dtImage.ToString("yyyy-M-d hh:mm");
+                sDateLine = dtImage.ToString("yyyy-M-d HH:mm");
             }
             g.DrawString(sDateLine, drawFont, shadowBrush, nLocX - nShadow, nLocY);
             g.DrawString(sDateLine, drawFont, shadowBrush, nLocX + nShadow, nLocY);
