@@ -99,9 +99,14 @@ namespace DigiPrint3
             oLog.Log("clsGoBackground::" + MethodBase.GetCurrentMethod().Name + "()");
             clsGoBackground cClone = new clsGoBackground();
             CopyTo(cClone);
-            // The clone gets the same path and temp flag, and the same thumbnail and print Image
-            // instances. Nothing here copies them.
+            // The clone gets the same temp flag and the same thumbnail and print Image instances,
+            // but a temp file is copied to a path of its own.
             cClone._sImagePathName = _sImagePathName;
+            if (_bIsTempFile)
+            {
+                cClone._sImagePathName = Path.GetTempFileName() + ".jpg";
+                File.Copy(_sImagePathName, cClone._sImagePathName);
+            }
             cClone._imgThumb = _imgThumb;
             cClone._imgPrint = _imgPrint;
             cClone._bKeepAspect = _bKeepAspect;
@@ -121,12 +126,14 @@ namespace DigiPrint3
                 throw new ApplicationException(String.Format(clsSysMgr._cResMgr.GetProgramString("S0022"), _sImagePathName));
             }
             _imgThumb = System.Drawing.Image.FromFile(_sImagePathName);
+            Image imgFile = _imgThumb;
             {
                 // The screen copy is resampled to the size CalAspectRatio returns for a 500 x 500
                 // box, so on-screen drawing never works on the full file.
                 Size szClone = oUtility.CalAspectRatio(_imgThumb.Width, _imgThumb.Height, 500, 500, true);
                 _imgThumb = _cRalnezoToolsIP.Size(_imgThumb, szClone.Width, szClone.Height, ImageProcessing.SizeFlags.Resample, null);
             }
+            if (imgFile != _imgThumb) imgFile.Dispose();
         }
 
         public override void Draw(System.Drawing.Graphics gr,
@@ -205,6 +212,9 @@ namespace DigiPrint3
             }
 
             gr.Clip = rgSaveClip;
+            rgSaveClip.Dispose();
+            cImageAttributes.Dispose();
+            img.Dispose();
 
         }
 
@@ -235,6 +245,7 @@ namespace DigiPrint3
             oLog.Log("clsGoBackground::" + MethodBase.GetCurrentMethod().Name + "()");
 
             _imgPrint = System.Drawing.Image.FromFile(_sImagePathName);
+            Image imgFile = _imgPrint;
 
             float ftWidth = _ftWidth;
             float ftHeight = _ftHeight;
@@ -251,6 +262,7 @@ namespace DigiPrint3
             int nWidth = (int)(ftWidth / 25.4f * 300f); // 300dpi      
             int nHeight = (int)(ftHeight / 25.4f * 300f);
             _imgPrint = _cRalnezoToolsIP.Size(_imgPrint, nWidth, nHeight, ImageProcessing.SizeFlags.Resample, null);
+            if (imgFile != _imgPrint) imgFile.Dispose();
         }
 
         public override void AfterPrint()
