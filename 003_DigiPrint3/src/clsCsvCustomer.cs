@@ -38,7 +38,7 @@ namespace DigiPrint3
             #region FromLine(...)
             Mellatec.Routines.oLog.Log("clsCsvCustomer::" + (new System.Diagnostics.StackFrame().GetMethod().Name) + "()");
             // Fields must be in this order: company, two names, three address lines, mobile,
-            // email, tel, fax, web.
+            // tel, email, fax, web.
             List<String> aryFields = oUtility.SplitCsvString(sALine, ',');
             // A row with any other field count is rejected with an exception and never partly
             // filled.
@@ -52,8 +52,8 @@ namespace DigiPrint3
             _sAddress2 = aryFields[4].Trim();
             _sAddress3 = aryFields[5].Trim();
             _sMobile = aryFields[6].Trim();
-            _sEmail = aryFields[7].Trim();
-            _sTel = aryFields[8].Trim();
+            _sTel = aryFields[7].Trim();
+            _sEmail = aryFields[8].Trim();
             _sFax = aryFields[9].Trim();
             _sWeb = aryFields[10].Trim();
             #endregion
