@@ -165,9 +165,8 @@ namespace DigiPrint3
 
       _sPageName = sPageName;
       _cPaper = cPaper;
-      // This constructor leaves the workspace list null, so AddWorkspace, SetAllWorkspacesMode and
-      // DrawWorkspacesPreview need a list assigned before use.
-      _aryWorkspaces = null;
+      // This constructor starts with an empty workspace list.
+      _aryWorkspaces = new ArrayList();
       _cCurWorkspace = cWorkspace;
     }
 
@@ -291,7 +290,8 @@ namespace DigiPrint3
       oLog.Log(MODULE_NAME + "::" + System.Reflection.MethodBase.GetCurrentMethod().Name + "()");
 
       // Requires a current workspace; a page built without one has nothing to clear.
-      _cCurWorkspace.IsModified = false;
+      if (_cCurWorkspace != null)
+        _cCurWorkspace.IsModified = false;
     }
 
     public void SetAllWorkspacesMode(WkspMode eMode)
@@ -376,8 +376,8 @@ namespace DigiPrint3
       _ftOffsetY = Convert.ToSingle(xrd.GetAttribute("OffsetY"));
       // Compares with the text written by bool.ToString, so only "True" counts.
       bool bHasCurWkspace = (xrd.GetAttribute("HasCurWorkspace") == "True");
-      // With a count of zero the list stays null rather than empty.
-      _aryWorkspaces = null;
+      // With a count of zero the list stays empty.
+      _aryWorkspaces = new ArrayList();
       int nNumOfWksps = Convert.ToInt32(xrd.GetAttribute("NumOfPrtWorkspace"));
       string sPaperName = xrd.GetAttribute("PaperName");
       _cPaper = clsSysMgr.GetPaper(sPaperName);
