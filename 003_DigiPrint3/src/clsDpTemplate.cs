@@ -54,7 +54,7 @@ namespace DigiPrint3
         public override string ToString()
         {
             string sRtn = _sTemplateName;
-            // Pages may be null after loading a template with zero pages, so the paper name is
+            // Pages may be null before a template is loaded, so the paper name is
             // added only when a first page exists.
             if (_aryPages != null && _aryPages.Count > 0)
                 sRtn += " - " + ((clsDpPage)_aryPages[0]).Paper.PaperName;
@@ -158,9 +158,9 @@ namespace DigiPrint3
             // it to false.
             if (!string.IsNullOrEmpty(sIsCustom)) _bIsCustom = (sIsCustom == "Y");
 
-            // A missing NumOfPages converts to 0, which leaves the page list null.
+            // A missing NumOfPages converts to 0, which leaves the page list empty.
             int nNumOfPages = Convert.ToInt32(xrd.GetAttribute("NumOfPages"));
-            _aryPages = null;
+            _aryPages = new ArrayList();
 
             if (nNumOfPages > 0)
             {
