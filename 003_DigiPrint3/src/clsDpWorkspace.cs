@@ -305,6 +305,7 @@ namespace DigiPrint3
 			oLog.Log(MODULE_NAME + "::" + System.Reflection.MethodBase.GetCurrentMethod().Name + "()");
 
 			//set default values
+			_sWorkspaceName = sName;
 			_eMode = WkspMode.Editing;
 			_ftX = 0;
 			_ftY = 0;
