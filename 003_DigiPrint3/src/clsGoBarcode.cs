@@ -285,8 +285,13 @@ namespace DigiPrint3
                     // in the table throws here.
                     _sTextContent = drpRow[this.BoundField].ToString();
 
-                    // If the row value is empty, CreateBarcodeImage returns early and the image
-                    // from the previous row is drawn again.
+                    // If the row value is empty, the image is cleared so nothing from the
+                    // previous row is drawn.
+                    if (string.IsNullOrEmpty(_sTextContent) && _imgBarcode != null)
+                    {
+                        _imgBarcode.Dispose();
+                        _imgBarcode = null;
+                    }
                     this.CreateBarcodeImage();
 
                     if (_imgBarcode != null)
