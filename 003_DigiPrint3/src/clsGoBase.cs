@@ -580,6 +580,7 @@ namespace DigiPrint3
 
             cGo._sEopFieldName = _sEopFieldName;
             cGo._sEopFieldFormat = _sEopFieldFormat;
+            cGo._sSpeicalFieldString = _sSpeicalFieldString;
 
             return cGo;
         }
@@ -615,7 +616,7 @@ namespace DigiPrint3
                 // The left edge is position times factor plus scroll. For example, X 100 with
                 // factor 0.5 and scroll -20 gives 30.
                 RectangleF rc = new RectangleF(nX * ftFactorX + nScrollX,
-                                               nY * ftFactorX + nScrollY,
+                                               nY * ftFactorY + nScrollY,
                                                (nWidth * ftFactorX),
                                                (nHeight * ftFactorY));
                 // IntersectsWith uses strict comparisons, so a rectangle that only touches the
