@@ -91,8 +91,13 @@ namespace DigiPrint3
             clsGoImage cp = new clsGoImage();
             this.CopyTo(cp);
             cp._sImagePathName = _sImagePathName;
-            // The clone shares the same Image instances and file path as the original; nothing is
-            // copied.
+            if (_bIsTempFile)
+            {
+                cp._sImagePathName = Path.GetTempFileName() + ".jpg";
+                File.Copy(_sImagePathName, cp._sImagePathName);
+            }
+            // The clone shares the same Image instances as the original; a temp file is copied so
+            // each object owns its own file.
             cp._imgThumb = _imgThumb;
             cp._imgPrint = _imgPrint;
             cp._bKeepAspect = _bKeepAspect;
@@ -115,9 +120,12 @@ namespace DigiPrint3
             // never works on the full-size image.
             System.Drawing.Size nsz
                 = oUtility.CalAspectRatio(_imgThumb.Width, _imgThumb.Height, 500, 500, true);
+            Image imgFull = _imgThumb;
             _imgThumb = _cRalnezoToolsIP.Size(_imgThumb, nsz.Width, nsz.Height,
                 RALNEZO.Drawing.Imaging.ImageProcess.ImageProcessing.SizeFlags.Resample,
                 null);
+            if (imgFull != _imgThumb)
+                imgFull.Dispose();
         }
 
         public override void Draw(Graphics gr, RectangleF rcClip, bool bIsPrinting,
@@ -153,7 +161,7 @@ namespace DigiPrint3
                     imgDraw.Width, imgDraw.Height, ftWidth, ftHeight,
                     out ftDrawWidth, out ftDrawHeight, true);
 
-            Matrix mt = gr.Transform;
+            Matrix mt = new Matrix();
             mt.Translate(fOriginalMatrix.OffsetX, fOriginalMatrix.OffsetY);
             // Rotates about the centre of the frame so the object turns in place.
             mt.RotateAt(this.RotateAngle, new PointF(ftRealX + ftWidth / 2, ftRealY + ftHeight / 2));
@@ -161,6 +169,7 @@ namespace DigiPrint3
             gr.DrawImage(imgDraw, ftRealX + (ftWidth - ftDrawWidth) / 2,
                 ftRealY + (ftHeight - ftDrawHeight) / 2,
                 ftDrawWidth, ftDrawHeight);
+            imgDraw.Dispose();
             // Puts the caller's transform back so base.Draw and later objects are not rotated.
             gr.Transform = fOriginalMatrix;
 
@@ -208,8 +217,11 @@ namespace DigiPrint3
             // mm becomes 50 / 25.4 * 300 = 590 px after truncation.
             int nFinalWidth = (int)(ftDrawWidth / 25.4f * 300);
             int nFinalHeight = (int)(ftDrawHeight / 25.4f * 300);
+            Image imgFull = _imgPrint;
             _imgPrint = _cRalnezoToolsIP.Size(_imgPrint, nFinalWidth, nFinalHeight,
                 RALNEZO.Drawing.Imaging.ImageProcess.ImageProcessing.SizeFlags.Resample, null);
+            if (imgFull != _imgPrint)
+                imgFull.Dispose();
         }
 
         public override void AfterPrint()
