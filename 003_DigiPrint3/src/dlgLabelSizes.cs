@@ -549,12 +549,14 @@ namespace DigiPrint3
             _szLabelDistance = new SizeF((float)nudLabDistX.Value, (float)nudLabDistY.Value);
 
             // get margin
-            _cPaper.MarginLeft = _ftPaperMarginLeft;
-            _cPaper.MarginTop = _ftPaperMarginTop;
-            _cPaper.MarginRight = _ftPaperMarginRight;
-            _cPaper.MarginBottom = _ftPaperMarginBottom;
-            _cPaper.Width = _szPaperSize.Width;
-            _cPaper.Height = _szPaperSize.Height;
+            _cPaper = new clsDpPaper(
+                            _cPaper != null ? _cPaper.PaperName : String.Empty,
+                            _szPaperSize.Width,
+                            _szPaperSize.Height,
+                            _ftPaperMarginLeft,
+                            _ftPaperMarginTop,
+                            _ftPaperMarginRight,
+                            _ftPaperMarginBottom);
 
             _lstRcLabels = GenerateLabels(  
                             _szPaperSize, 
@@ -673,7 +675,7 @@ namespace DigiPrint3
             // GenerateLabels fits only 3, since it still stops at the space limit. The caller
             // assigns this to nudCols or nudRows, so it must lie within 1..500 or setting Value
             // throws. The label size minimum of 5 keeps the divisor nonzero.
-            return Convert.ToInt32(dd);
+            return Math.Max(1, Convert.ToInt32(dd));
         }
         /// <summary>
         /// Same as AutoCalColumn for rows down the printable height.
@@ -684,7 +686,7 @@ namespace DigiPrint3
 
             decimal d = nudPapHeg.Value - nudPapMrgTop.Value - nudPapMrgBot.Value;
             decimal dd = d / (nudLabHeg.Value + nudLabDistY.Value);
-            return Convert.ToInt32(dd);
+            return Math.Max(1, Convert.ToInt32(dd));
         }
         private void btnAutoCalCol_Click(object sender, EventArgs e)
         {
