@@ -94,11 +94,19 @@ namespace DigiPrint3
 		{
 			oLog.Log(string.Format("{0}::{1}()", MODULE_NAME, MethodBase.GetCurrentMethod().Name));
 			// manage customer database
-			if ((_cDbConn != null) && (_cDbConn.State == ConnectionState.Open))
+			if ((_cDbConn != null) && (_cDbConn.State == ConnectionState.Open) && (dgvFiles.DataSource != null))
 			{
 				// Changes are saved before the table is handed over, so the caller gets the same
 				// DataTable the grid edited.
-				SaveContentToDb();
+				try
+				{
+					SaveContentToDb();
+				}
+				catch (Exception ex)
+				{
+					MessageBox.Show(ex.Message, "DigiPrint3", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					return;
+				}
 				DataSet cDs = (DataSet)dgvFiles.DataSource;
 				clsSysMgr.LocalAddressRec = cDs.Tables[0];
 				// The table is renamed to the database file name, e.g. "C:\Data\Clients.sdf" gives
