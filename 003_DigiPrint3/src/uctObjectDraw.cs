@@ -794,7 +794,8 @@ namespace DigiPrint3
         clsDpWorkspace CurWorkspc = CurPage.CurrentWorkspace;
 
 
-        CurWorkspc.IsModified = _bIsGoChanged;
+        if (_bIsGoChanged)
+          CurWorkspc.IsModified = true;
         _bIsGoChanged = false;
 
         this.Capture = false;
