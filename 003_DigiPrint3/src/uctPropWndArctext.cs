@@ -800,10 +800,10 @@ namespace DigiPrint3
             // add shadow offset
             for( i=0; i<=9; i++ )
             {
-                // These are ten offsets, "0.0" through "0.9", built with a '.' separator.
-                // Convert.ToSingle reads them back under the current culture.
-                cbFntShdX.Items.Add("0." + i);
-                cbFntShdY.Items.Add("0." + i);
+                // These are ten offsets, 0.0 through 0.9, built with the current culture's decimal
+                // separator. Convert.ToSingle reads them back under the current culture.
+                cbFntShdX.Items.Add((i / 10f).ToString("0.0"));
+                cbFntShdY.Items.Add((i / 10f).ToString("0.0"));
             }
 
 			// "#0.0#" gives one or two decimals: 3 shows as "3.0", 2.5 as "2.5" and 1.234 as
