@@ -849,6 +849,7 @@ namespace DigiPrint3
 			cGoB.Symbology = cSymb.Symbology;
 
 			chkShowText.Checked = cGoB.ShowText;
+			chkShowChecksum.Checked = cGoB.ShowChecksum;
 
 			this.ResumeLayout();
 			cGoB.OnPropertiesChanged();
