@@ -1073,6 +1073,7 @@ namespace DigiPrint3 {
             this.SuspendLayout();
             base.SetGraphicObject(cGo);
             clsGoText ps = (clsGoText)_cGoBelong;
+            int nStoredDigits = ps.CounterDigits;
 
             // The field list is filled before SetContentTypeControls below, so that setting
             // cbBoundField.Text there can match an entry.
@@ -1126,7 +1127,7 @@ namespace DigiPrint3 {
             this.tbCntInc.Text = ps.CounterIncrement.ToString();
             // Without a matching digit count, the selection stays as set above.
             for (int i=0;i<this.cbCntDigits.Items.Count;i++)
-                if ((int)cbCntDigits.Items[i] == ps.CounterDigits) {
+                if ((int)cbCntDigits.Items[i] == nStoredDigits) {
                     cbCntDigits.SelectedIndex = i;
                 break;
                 }
@@ -1253,7 +1254,7 @@ namespace DigiPrint3 {
                 case clsGoText.TEXT_CONTENT_TYPE_SPECIAL: {
                     rbCntSpecial.Checked = true;
                     cbSpecialField.Enabled = true;
-                    cbSpecialField.Text = cGoText.BoundField;
+                    cbSpecialField.Text = cGoText.SpeicalFieldString;
                     break;
                 }
                 default: {
