@@ -137,7 +137,7 @@ namespace DigiPrint3
                 else
                 {
                     // display the mms
-                    g.DrawLine(p, 0.0f / g.PageScale, 0.0f + i, 0.5f, 0.0f + i);
+                    g.DrawLine(p, 0.0f / g.PageScale, 0.0f + i, 0.5f / g.PageScale, 0.0f + i);
                 }
             }
         }
