@@ -47,7 +47,7 @@ namespace RALNEZO.Drawing.Imaging.ImageProcess
 			int srcTop = top - rect.Top;
 			
 			int srcLineSize = SourceBitmapData.Stride;
-			int destLineSize = SourceBitmapData.Stride;
+			int destLineSize = DestinationBitmapData.Stride;
 			
 			byte[] buffer = new byte[Math.Max(destLineSize, srcLineSize)];
 			bool proceed = true;
