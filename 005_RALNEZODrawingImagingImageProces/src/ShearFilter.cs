@@ -52,12 +52,7 @@ namespace RALNEZO.Drawing.Imaging.ImageProcess
 				// Negative angles are handled by mirroring the row and shearing by the magnitude.
 				temp = Reverse(temp, region);
 				
-				// if we rotated to do this vert shear, need to rotate back.
-				// BEWARE recursion!
-				if(temp != null && !horizontal)
-				{
-					temp = Rotate(temp, region, -9000, fillColor);
-				}
+				// if we rotated to do this vert shear, the result is rotated back after the shear.
 			}
 
 			if(temp == null)
@@ -138,6 +133,9 @@ namespace RALNEZO.Drawing.Imaging.ImageProcess
 			}
 			
 			Unlock(proceed);
+			// if we rotated to do this vert shear, need to rotate back.
+			if(!horizontal && DestinationBitmap != null)
+				return Rotate(DestinationBitmap, region, -9000, fillColor);
 			return DestinationBitmap;		
 		}
 
