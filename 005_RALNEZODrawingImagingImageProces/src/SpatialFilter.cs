@@ -160,7 +160,7 @@ namespace RALNEZO.Drawing.Imaging.ImageProcess
 					Construct3x3(1,   0, new int[,] {{-1, -1, -1}, { 1, -2,  1}, { 1,  1,  1}}); 
 					break;
 				case Type.GradientSW:
-					Construct3x3(1,   0, new int[,] {{ 1, -1, -1}, { 1, -2,  1}, { 1,  1,  1}}); 
+					Construct3x3(1,   0, new int[,] {{ 1, -1, -1}, { 1, -2, -1}, { 1,  1,  1}}); 
 					break;
 				case Type.GradientW:
 					Construct3x3(1,   0, new int[,] {{ 1,  1, -1}, { 1, -2, -1}, { 1,  1, -1}}); 
