@@ -1092,11 +1092,12 @@ namespace DigiPrint3 {
             int[] fsize =	{8, 9, 10, 11, 12, 14, 16, 18, 20, 22, 24, 26, 28, 36, 48, 72};
             foreach (int fs in fsize)
                 cbFntStySize.Items.Add(fs);	
-            // Shadow offsets are the ten strings "0.0" to "0.9". They are kept as text and parsed
-            // with Convert.ToSingle wherever they are compared or applied.
+            // Shadow offsets are the ten strings 0.0 to 0.9, built with the current culture's
+            // decimal separator. They are kept as text and parsed with Convert.ToSingle wherever
+            // they are compared or applied.
             for (int i=0;i<10;i++) {
-                cbFntShdX.Items.Add("0."+i);
-                cbFntShdY.Items.Add("0."+i);
+                cbFntShdX.Items.Add((i / 10f).ToString("0.0"));
+                cbFntShdY.Items.Add((i / 10f).ToString("0.0"));
             }
             
             // The special-field list is rebuilt to exactly the two names that SpeicalFieldString
