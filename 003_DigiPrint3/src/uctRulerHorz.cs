@@ -133,7 +133,7 @@ namespace DigiPrint3
                 else
                 {
                     // display the mms
-                    g.DrawLine(p, 0.0f + i, 0.0f / g.PageScale, 0.0f + i, 0.5f);
+                    g.DrawLine(p, 0.0f + i, 0.0f / g.PageScale, 0.0f + i, 0.5f / g.PageScale);
                 }
             }
         }
