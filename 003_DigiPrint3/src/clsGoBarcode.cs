@@ -235,8 +235,8 @@ namespace DigiPrint3
 
             float ftWidthp = _ftWidth;
             float ftHeightp = _ftHeight;
-            Matrix tempMatrix = gr.Transform;
-            // Rotation is applied on top of the current transform and turns around the centre of
+            Matrix tempMatrix = new Matrix();
+            // Rotation is applied on top of the current offset and turns around the centre of
             // the object's rectangle.
             tempMatrix.Translate(oldMatrix.OffsetX, oldMatrix.OffsetY);
             tempMatrix.RotateAt(this.RotateAngle, new PointF(ftStartXp + ftWidthp / 2, ftStartYp + ftHeightp / 2));
