@@ -76,13 +76,6 @@ namespace RALNEZO.Drawing.Imaging.ImageProcess
 			if((width * 4) > (32768))
 			{
 				temp = Reverse(temp, region);
-				
-				// if we rotated to do this vert shear, need to rotate back.
-				// BEWARE recursion!
-				if(temp != null && !horizontal)
-				{
-					temp = Rotate(temp, region, -9000, Color.Black);
-				}
 			}
 
 			if(temp == null)
