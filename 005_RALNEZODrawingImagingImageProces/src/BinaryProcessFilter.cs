@@ -147,8 +147,8 @@ namespace RALNEZO.Drawing.Imaging.ImageProcess
 				// cycle thru pixels
 				if (binary.Max)
 				{
-					// The kernel is read as neighbours at i, i + 4 and i + 8, so output pixel x is
-					// built from input pixels x, x + 1 and x + 2.
+					// GetLine puts pixel x at 4 * x + 4, so the reads at i, i + 4 and i + 8 are the
+					// pixels x - 1, x and x + 1, with the edge pixels repeated.
 					int widthLoop = width;
 
 					while (widthLoop-- > 0)
