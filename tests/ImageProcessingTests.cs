@@ -100,6 +100,8 @@ namespace DigiPrint3.Tests
             Same(Color.Red, At(sheared, 0, 0));
             Same(Color.White, At(sheared, 0, 9));
             Same(Color.Red, At(sheared, 18, 9));
+            Assert.Equal(new Size(10, 20), _ip.Shear(bmp, 4500, false, Color.White, null).Size);
+            Assert.Equal(new Size(10, 20), _ip.Shear(bmp, -4500, false, Color.White, null).Size);
             Assert.Throws<InvalidProgramException>(() => _ip.Shear(bmp, 5000, true, Color.White, null));
 
             int nAngle = 99;

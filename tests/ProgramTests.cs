@@ -100,6 +100,7 @@ namespace DigiPrint3.Tests
                 try
                 {
                     frmBase frm = ProgramEnv.OpenDocument("Mine A");
+                    float ftA4MarginLeft = clsSysMgr.GetPaper("A4").MarginLeft;
                     clsSysMgr._cResMgr.ChangeLang("zh-HK");
                     ProgramEnv.WhenShown<dlgLabelSizes>(dlg => ProgramEnv.Find<Button>(dlg, "btnOK").PerformClick());
                     ((ToolStripMenuItem)frm.MainMenuStrip.Items[0]).DropDownItems["editCurrentTemplateToolStripMenuItem"].PerformClick();
@@ -108,6 +109,8 @@ namespace DigiPrint3.Tests
                     clsSysMgr.ReadLayoutXml(htWritten, sCustomXml);
                     Assert.Equal(new[] { "Mine A", "Mine B" }, htWritten.Keys.Cast<string>().OrderBy(s => s));
                     Assert.All(htWritten.Values.Cast<clsDpTemplate>(), t => Assert.Same(clsSysMgr._cCustomGroup, t.DpGroup));
+                    // The label margin of 10 shown for the paper is the template's, not the listed paper's.
+                    Assert.Equal(ftA4MarginLeft, clsSysMgr.GetPaper("A4").MarginLeft);
                     clsSysMgr._cResMgr.ChangeLang("en");
                     ProgramEnv.Drop("tiDoBox");
                     ProgramEnv.Workspace.PerformUndo();
@@ -230,6 +233,30 @@ namespace DigiPrint3.Tests
                 Assert.Equal(_aryGrObjItems.Length, ProgramEnv.Workspace.WorkingGrObjs.Count);
                 Assert.IsType<uctPropWndSubreport>(frm._uctProperty.CurPropertyWindow);
                 Assert.True(ProgramEnv.Workspace.IsModified);
+
+                // A click on an object that does not move it keeps the changes made before.
+                MouseEventArgs eClick = new MouseEventArgs(MouseButtons.Left, 1, 40, 40, 0);
+                foreach (string sEvent in new[] { "OnMouseDown", "OnMouseUp" })
+                    typeof(Control).GetMethod(sEvent, BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(frm._uctDoc.CurrentPage.CurrentObjectDraw, new object[] { eClick });
+                Assert.True(ProgramEnv.Workspace.IsModified);
+            });
+        }
+
+        [Fact]
+        public void TextPropertiesShowTheCounterDigitsAndTheSpecialFieldWithoutChangingThem()
+        {
+            ProgramEnv.Run(() =>
+            {
+                ProgramEnv.OpenDocument("Address 2x7");
+                clsGoText cText = (clsGoText)ProgramEnv.Drop("tiDoText");
+                cText.CounterDigits = 3;
+                cText.ContentType = clsGoText.TEXT_CONTENT_TYPE_SPECIAL;
+                cText.SpeicalFieldString = "TotalPages";
+                cText.OnActivated();
+                Assert.Equal(3, cText.CounterDigits);
+                Assert.Equal("TotalPages", cText.SpeicalFieldString);
+                Assert.Equal("TotalPages", cText.Clone().SpeicalFieldString);
             });
         }
 
@@ -384,7 +411,9 @@ namespace DigiPrint3.Tests
                 cBox.FillColor = Color.Red;
                 cBox.X = 33.5f;
                 string sImg = Path.Combine(ProgramEnv.TempDir, "photo.png");
-                new Bitmap(8, 8).Save(sImg, System.Drawing.Imaging.ImageFormat.Png);
+                Bitmap bmpPhoto = new Bitmap(8, 8);
+                using (Graphics g = Graphics.FromImage(bmpPhoto)) g.Clear(Color.Red);
+                bmpPhoto.Save(sImg, System.Drawing.Imaging.ImageFormat.Png);
                 byte[] aryImg = File.ReadAllBytes(sImg);
                 ProgramEnv.Workspace.AddGraphObject(new clsGoImage(5, 5, 10, 10, sImg, true, false));
                 clsSysMgr._cCurDocument.CurrentBkgnColor = Color.Yellow;
@@ -406,9 +435,25 @@ namespace DigiPrint3.Tests
                 clsGoBox cBox2 = (clsGoBox)cGos[1];
                 Assert.Equal(33.5f, cBox2.X);
                 Assert.Equal(Color.Red.ToArgb(), cBox2.FillColor.ToArgb());
-                string sExtracted = ((clsGoImage)cGos[2]).ImagePathName;
+                clsGoImage cImg = (clsGoImage)cGos[2];
+                string sExtracted = cImg.ImagePathName;
                 Assert.NotEqual(sImg, sExtracted);
                 Assert.Equal(aryImg, File.ReadAllBytes(sExtracted));
+
+                // A copy, as a move's undo step keeps, has a file of its own to delete when it goes.
+                string sCopy = ((clsGoImage)cImg.Clone()).ImagePathName;
+                Assert.NotEqual(sExtracted, sCopy);
+                Assert.Equal(aryImg, File.ReadAllBytes(sCopy));
+
+                // In a view scrolled by 5, the image at 5 is drawn from 0 to 10.
+                using (Bitmap bmpView = new Bitmap(30, 30))
+                using (Graphics g = Graphics.FromImage(bmpView))
+                {
+                    g.Clear(Color.White);
+                    g.TranslateTransform(-5, -5);
+                    cImg.Draw(g, RectangleF.Empty, false, 0, 0, 1, 1, 0, 0);
+                    Assert.Equal(Color.Red.ToArgb(), bmpView.GetPixel(8, 8).ToArgb());
+                }
             });
         }
 
@@ -462,7 +507,7 @@ namespace DigiPrint3.Tests
                 File.Copy(clsSysMgr.ProgramBaseDir + "/NewDb.sdf", sDb, true);
                 clsCsvCustomer cCust = new clsCsvCustomer();
                 Assert.True(cCust.IsValidFirstLine(File.ReadAllText(clsSysMgr.ProgramBaseDir + "/EmptyCust.csv").TrimEnd()));
-                cCust.FromLine("\"Alpha, Ltd\",Ann,,1 Road,,,123,a@b.c,456,,");
+                cCust.FromLine("\"Alpha, Ltd\",Ann,,1 Road,,,123,456,a@b.c,,");
                 using (SqlCeConnection cConn = new SqlCeConnection("Data Source='" + sDb + "';"))
                 {
                     cConn.Open();
@@ -473,6 +518,8 @@ namespace DigiPrint3.Tests
                 clsSysMgr.LocalAddressRec = clsSysMgr.LoadLocalDatabaseFile(sDb);
                 clsSysMgr.DatabaseMode = DatabaseMode.LocalAddrRec;
                 Assert.Equal("123", clsSysMgr.LocalAddressRec.Rows[0]["Mobile"]);
+                Assert.Equal("456", clsSysMgr.LocalAddressRec.Rows[0]["Tel"]);
+                Assert.Equal("a@b.c", clsSysMgr.LocalAddressRec.Rows[0]["Email"]);
                 clsGoText cText = (clsGoText)ProgramEnv.Drop("tiDoText");
                 cText.ContentType = clsGoText.TEXT_CONTENT_TYPE_DATABOUND;
                 cText.BoundField = "Company Name";
