@@ -560,8 +560,8 @@ namespace DigiPrint3
 				{
 					// Custom templates are always filed under the group that clsSysMgr.Init made
 					// from program string S0046.
-					clsDpGroup cFlimsyLabelGroup = clsSysMgr._cCustomGroup;
-					clsDpTemplate cDpTemplate = new clsDpTemplate(dlg.TemplateName, cFlimsyLabelGroup);
+					clsDpGroup cCustomGroup = clsSysMgr._cCustomGroup;
+					clsDpTemplate cDpTemplate = new clsDpTemplate(dlg.TemplateName, cCustomGroup);
 					cDpTemplate.IsCustomMade = true;
 					cDpTemplate.AddPage(cDpPage);
 
@@ -571,7 +571,7 @@ namespace DigiPrint3
 					// change.
 					clsSysMgr.WriteLayoutXml(clsSysMgr._htCustomTemplateList, clsSysMgr.CommonDataDir + @"\CustomLayout.xml");
 
-					RefreshTemplateList(cFlimsyLabelGroup, dlg.TemplateName);
+					RefreshTemplateList(cCustomGroup, dlg.TemplateName);
 				}
 			}
 		}
@@ -610,15 +610,15 @@ namespace DigiPrint3
 				}
 				
 				{
-					clsDpGroup cFlimsyLabelGroup = clsSysMgr._cCustomGroup;
-					cDpTemplate = new clsDpTemplate(dlg.TemplateName, cFlimsyLabelGroup);
+					clsDpGroup cCustomGroup = clsSysMgr._cCustomGroup;
+					cDpTemplate = new clsDpTemplate(dlg.TemplateName, cCustomGroup);
 					cDpTemplate.IsCustomMade = true;
 					cDpTemplate.AddPage(cDpPage);
 
 					clsSysMgr._htCustomTemplateList[dlg.TemplateName] = cDpTemplate;
 					clsSysMgr.WriteLayoutXml(clsSysMgr._htCustomTemplateList, clsSysMgr.CommonDataDir + @"\CustomLayout.xml");
 
-					RefreshTemplateList(cFlimsyLabelGroup, dlg.TemplateName);
+					RefreshTemplateList(cCustomGroup, dlg.TemplateName);
 				}
 			}
 		}
@@ -639,9 +639,9 @@ namespace DigiPrint3
 			clsSysMgr._htCustomTemplateList.Remove(cDpTemplate.TemplateName);
 			clsSysMgr.WriteLayoutXml(clsSysMgr._htCustomTemplateList, clsSysMgr.CommonDataDir + @"\CustomLayout.xml");
 
-			clsDpGroup cFlimsyLabelGroup = clsSysMgr._cCustomGroup;
+			clsDpGroup cCustomGroup = clsSysMgr._cCustomGroup;
 			// The removed name no longer matches, so no item ends up highlighted.
-			RefreshTemplateList(cFlimsyLabelGroup, cDpTemplate.TemplateName);
+			RefreshTemplateList(cCustomGroup, cDpTemplate.TemplateName);
 		}
 		#endregion
 
