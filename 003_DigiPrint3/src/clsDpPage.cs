@@ -383,7 +383,6 @@ namespace DigiPrint3
       _cPaper = clsSysMgr.GetPaper(sPaperName);
       if (nNumOfWksps > 0)
       {
-        _aryWorkspaces = new ArrayList();
         for (int i = 0; i < nNumOfWksps; i++)
         {
           // Placeholder size and boundary; LoadFromXml is expected to fill them in.

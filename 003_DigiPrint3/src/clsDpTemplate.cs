@@ -164,7 +164,6 @@ namespace DigiPrint3
 
             if (nNumOfPages > 0)
             {
-                _aryPages = new ArrayList();
                 for (int i = 0; i < nNumOfPages; i++)
                 {
                     clsDpPage cDpPage = new clsDpPage();
