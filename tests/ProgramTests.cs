@@ -445,7 +445,9 @@ namespace DigiPrint3.Tests
                 Assert.NotEqual(sExtracted, sCopy);
                 Assert.Equal(aryImg, File.ReadAllBytes(sCopy));
 
-                // In a view scrolled by 5, the image at 5 is drawn from 0 to 10.
+                // In a view scrolled by 5, the image at 5 is drawn from 0 to 10; unselected, its
+                // border draws no sizing handle at the corner.
+                cImg.HasBorder = true;
                 using (Bitmap bmpView = new Bitmap(30, 30))
                 using (Graphics g = Graphics.FromImage(bmpView))
                 {
@@ -453,6 +455,7 @@ namespace DigiPrint3.Tests
                     g.TranslateTransform(-5, -5);
                     cImg.Draw(g, RectangleF.Empty, false, 0, 0, 1, 1, 0, 0);
                     Assert.Equal(Color.Red.ToArgb(), bmpView.GetPixel(8, 8).ToArgb());
+                    Assert.Equal(Color.White.ToArgb(), bmpView.GetPixel(10, 10).ToArgb());
                 }
             });
         }

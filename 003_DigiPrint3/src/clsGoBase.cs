@@ -709,9 +709,9 @@ namespace DigiPrint3
                 gr.DrawRectangle(p, ftStartX + _ftX, ftStartY + _ftY, _ftWidth, _ftHeight);
                 p.Dispose();
 
-                // Handles are drawn under the same condition as the frame and in the same
-                // coordinates.
-                DrawHandles(gr, rcClip, bIsPrinting, ftStartX, ftStartY, ftCFactorX, ftCFactorY);
+                // Handles are drawn only on a selected object, in the frame's coordinates.
+                if ((_bIsSelecting == true) || (_bIsFirstSelecting == true))
+                    DrawHandles(gr, rcClip, bIsPrinting, ftStartX, ftStartY, ftCFactorX, ftCFactorY);
             }
         }
 
