@@ -72,6 +72,7 @@ namespace DigiPrint3
 		private TextBox tbEopField;
 		private Label lblEopFieldCap;
 		private Neodynamic.WinControls.BarcodeProfessional.Symbology _eOldSymb;
+		private String _sOldContent;
 
 		protected override void Dispose(bool disposing)
 		{
@@ -847,6 +848,10 @@ namespace DigiPrint3
 
 			clsBarcodeSymbology cSymb = (clsBarcodeSymbology)cbBcSymb.SelectedItem;
 			cGoB.Symbology = cSymb.Symbology;
+			// The values as opened. The handlers move them on to each valid choice, and
+			// btnApply_Click rolls an invalid barcode back to them.
+			_eOldSymb = cGoB.Symbology;
+			_sOldContent = cGoB.TextContent;
 
 			chkShowText.Checked = cGoB.ShowText;
 			chkShowChecksum.Checked = cGoB.ShowChecksum;
@@ -972,11 +977,12 @@ namespace DigiPrint3
 			_cGoBelong.EopFieldName = tbEopField.Text;
 
 			clsGoBarcode cGoB = (clsGoBarcode)_cGoBelong;
-			// These are captured before any field is written, so an invalid barcode can be rolled
-			// back below. Only the symbology and, for static content, the text are restored.
-			// Geometry, flags, rotation and counter values keep their new values.
-			Symbology eOldSymb = cGoB.Symbology;
-			String sOldContent = cGoB.TextContent;
+			// The handlers have written each choice into the object already, so an invalid barcode
+			// is rolled back below to the values as opened or last valid. Only the symbology and,
+			// for static content, the text are restored. Geometry, flags, rotation and counter
+			// values keep their new values.
+			Symbology eOldSymb = _eOldSymb;
+			String sOldContent = _sOldContent;
 
 			cGoB.ShowText = chkShowText.Checked;
 
@@ -1145,7 +1151,7 @@ namespace DigiPrint3
 			}
 
 			lblBcDspt.Text = cBcSymb.Description;
-			_eOldSymb = cGo.Symbology;
+			if (cGo.IsBarcodeValid) _eOldSymb = cGo.Symbology;
 			_cGoBelong.OnPropertiesChanged();
 		}
 
@@ -1257,6 +1263,7 @@ namespace DigiPrint3
 			clsGoBarcode cGo = (clsGoBarcode)_cGoBelong;
 			cGo.TextContent = tbCntContent.Text;
 			cGo.CreateBarcodeImage();
+			if (cGo.IsBarcodeValid) _sOldContent = cGo.TextContent;
 			_cGoBelong.OnPropertiesChanged();
 		}
 
